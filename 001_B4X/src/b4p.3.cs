@@ -1,0 +1,483 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+using AnalogClock;
+using Telnorel.Array;
+using Telnorel.BadImage;
+using Telnorel.BinaryFile;
+using Telnorel.ControlsExDeviceDummy;
+using Telnorel.EnhancedControls;
+using Telnorel.ListViewComponent;
+using SimpleButton;
+
+namespace Telnorel {
+	public partial class b4p {
+		
+		private string __main_timerphase_tick() { string functionReturnValue = "";
+			try {
+				var__main_jd = (ParseNumber(var__main_jd) + ParseNumber(var__main_phasestep)).ToString(cul);
+				__main_sunposition();
+				__main_moonlongitude();
+				__main_animatephases();
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_timerphase_tick");
+				return "";
+			}
+		}
+		private string __main_magnitudemoon() { string functionReturnValue = "";
+			string var__main_ph1 = "";
+
+
+			try {
+				var__main_ph1 = (180 - ParseNumber(var__main_ph_moon)).ToString(cul);
+				return (-12.73 + 0.026 * ParseNumber(var__main_ph1) + 0.000000004 * (ParseNumber(var__main_ph1) * 4)).ToString(cul);
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_magnitudemoon");
+				return "";
+			}
+		}
+		private string __main_loadmyphotostable() { string functionReturnValue = "";
+			string var__main_imgRnd = "";
+			double var__main_k = 0;
+			double var__main_to ;
+			try {
+				var__main_imgfolder = "MyPhotos";
+				
+				
+				Cursor.Current = (bool.Parse("True") ? Cursors.WaitCursor : Cursors.Default);
+				
+				__main_tblf.dataTable.Clear();
+				
+				__main_tblf.dataTable.AcceptChanges();
+				
+				__main_tblf.LoadCSV("myphotos.csv", ","[0], bool.Parse("True"), bool.Parse("True"));
+				
+				__main_cmbf.Items.Clear();
+				
+				var__main_imgRnd = "0";
+				
+				var__main_to = __main_tblf.dataTable.DefaultView.Count - 1;
+				
+				var__main_k = double.Parse(var__main_imgRnd, cul);
+				while (var__main_k <= var__main_to) {
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")));
+					var__main_k++;
+					var__main_imgRnd = var__main_k.ToString(cul);
+				}
+				
+				__main_cmbf.SelectedIndex = 0;
+				
+				
+				Cursor.Current = (bool.Parse("False") ? Cursors.WaitCursor : Cursors.Default);
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_loadmyphotostable");
+				return "";
+			}
+		}
+		private string __main_moonlongitude() { string functionReturnValue = "";
+			string var__main_t = "";
+			try {
+				var__main_t = ((ParseNumber(var__main_jd) - 2451545 + 0.00074074) / 36525).ToString(cul);
+				var__main_l_moon = (218.3166 + 481267.8811 * ParseNumber(var__main_t) - 0.0015 * ParseNumber(var__main_t) * ParseNumber(var__main_t)).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 6.2888 * Math.Cos((477198.868 * ParseNumber(var__main_t) + 44.963) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 1.274 * Math.Cos((413335.35 * ParseNumber(var__main_t) + 10.74) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.6583 * Math.Cos((890534.22 * ParseNumber(var__main_t) + 145.7) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.2136 * Math.Cos((954397.74 * ParseNumber(var__main_t) + 179.93) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.1851 * Math.Cos((35999.05 * ParseNumber(var__main_t) + 87.53) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.1144 * Math.Cos((966404 * ParseNumber(var__main_t) + 276.5) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.0588 * Math.Cos((63863.5 * ParseNumber(var__main_t) + 124.2) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = (ParseNumber(var__main_l_moon) + 0.0571 * Math.Cos((377336.3 * ParseNumber(var__main_t) + 13.2) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_l_moon = __main_pai((ParseNumber(var__main_l_moon) / ParseNumber(var__main_rad)).ToString(cul));
+				
+				var__main_p_moon = "0.950725";;
+				var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.05182 * Math.Cos((477198.868 * ParseNumber(var__main_t) + 134.963) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.00953 * Math.Cos((413335.35 * ParseNumber(var__main_t) + 100.74) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.007842 * Math.Cos((890534.22 * ParseNumber(var__main_t) + 235.7) / ParseNumber(var__main_rad))).ToString(cul);
+				var__main_p_moon = __main_pai((ParseNumber(var__main_p_moon) / ParseNumber(var__main_rad)).ToString(cul));
+				
+				var__main_r_moon = (6378.137 / Math.Sin(ParseNumber(var__main_p_moon))).ToString(cul);
+				
+				var__main_mage = __main_pai((ParseNumber(var__main_l_moon) - ParseNumber(var__main_l_sun)).ToString(cul));
+				var__main_kf = (0.5 * (1 - Math.Cos(ParseNumber(var__main_mage)))).ToString(cul);
+				var__main_ph_moon = (Math.Acos(Math.Cos(ParseNumber(var__main_mage))) * ParseNumber(var__main_rad)).ToString(cul);
+				
+				var__main_mage = (ParseNumber(var__main_mage) / 0.21276871038558).ToString(cul);
+				var__main_sd_moon = (0.2724993 * ParseNumber(var__main_p_moon) * 60 * ParseNumber(var__main_rad) * 2).ToString(cul);
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_moonlongitude");
+				return "";
+			}
+		}
+		private string __main_mnucalendar_click() { string functionReturnValue = "";
+			try {
+				__main_frmmooncalendar.show();
+				
+				if (__main_lv2.RowCount.ToString(cul) == "0") {
+					
+					__main_computemooncalendar("0.5");
+				}
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnucalendar_click");
+				return "";
+			}
+		}
+		private string __main_mnuregister_click() { string functionReturnValue = "";
+			string var__main_ans = "";
+			try {
+				__main_timerreg.Enabled = bool.Parse("False");
+				
+				var__main_ans = __main_input.Show("Please enter your registration key\r\nand press the [OK] button.", "Registration", "", -1, -1);
+				
+				
+				if (var__main_ans == var__main_honyaku) {
+					
+					__main_reg.RootKey(Registry.Registry.rtCurrentUser);
+					
+					__main_reg.SetStringValue(var__main_regkey, "Owner", var__main_honyaku);
+					
+					((int)MessageBox.Show("The software is now registered. Thank you!", " Confirmation", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
+					
+					__main_mnuregister.Enabled = bool.Parse("False");
+					return functionReturnValue;
+				} else if (var__main_ans != "") {
+					((int)MessageBox.Show("Wrong registration key!", " Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
+				}
+				
+				__main_timerreg.Enabled = bool.Parse("True");
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnuregister_click");
+				return "";
+			}
+		}
+		private string __main_atnq(string var__main_x, string var__main_y) { string var__main_r = "";
+			try {
+				var__main_r = Math.Atan(ParseNumber(var__main_x) / ParseNumber(var__main_y)).ToString(cul);
+				if (ParseNumber(var__main_y) < 0)
+					var__main_r = (ParseNumber(var__main_r) + ParseNumber(var__main_pi)).ToString(cul);
+				if (ParseNumber(var__main_y) > 0)
+					if (ParseNumber(var__main_x) < 0)
+						var__main_r = (ParseNumber(var__main_r) + ParseNumber(var__main_pi2)).ToString(cul);
+				
+				return var__main_r;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_atnq");
+				return "";
+			}
+		}
+		private string __main_loadfeaturetable() { string functionReturnValue = "";
+			string var__main_imgRnd = "";
+			double var__main_k = 0;
+			double var__main_to ;
+			try {
+				
+				Cursor.Current = (bool.Parse("True") ? Cursors.WaitCursor : Cursors.Default);
+				
+				var__main_imgfolder = "Features";
+				
+				__main_tblf.dataTable.Clear();
+				
+				__main_tblf.dataTable.AcceptChanges();
+				
+				__main_tblf.LoadCSV("features.csv", ","[0], bool.Parse("False"), bool.Parse("True"));
+				
+				__main_cmbf.Items.Clear();
+				
+				var__main_imgRnd = "0";
+				
+				var__main_to = __main_tblf.dataTable.DefaultView.Count - 1;
+				
+				var__main_k = double.Parse(var__main_imgRnd, cul);
+				while (var__main_k <= var__main_to) {
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")) + " | " + (string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")));
+					var__main_k++;
+					var__main_imgRnd = var__main_k.ToString(cul);
+				}
+				
+				__main_cmbf.SelectedIndex = 102;
+				
+				
+				Cursor.Current = (bool.Parse("False") ? Cursors.WaitCursor : Cursors.Default);
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_loadfeaturetable");
+				return "";
+			}
+		}
+		private string __main_frmfactsheet_close() {
+			try {
+				__main_txtfact.Text = "";
+				
+				return "";
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_frmfactsheet_close");
+				return "";
+			}
+		}
+		private string __main_mnuupdateearth_click() {
+			try {
+				__main_earthview();
+				
+				return "";
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnuupdateearth_click");
+				return "";
+			}
+		}
+		private string __main_enlarge(string var__main_x, string var__main_y) { string functionReturnValue = "";
+			try {
+				var__main_x1 = (0 - ParseNumber(var__main_x) * ParseNumber(GetMapCell(2)) + ParseNumber(GetMapCell(4))).ToString(cul);
+				var__main_y1 = (0 - ParseNumber(var__main_y) * ParseNumber(GetMapCell(3)) + ParseNumber(GetMapCell(4))).ToString(cul);
+				__main_frmenlarge.drawImage(__main_frmenlarge.graphics, this.Other.GetBitmapFromString(GetMapCell(1)), (int) (ParseNumber(var__main_x1)), (int) (ParseNumber(var__main_y1)), (int) (ParseNumber(var__main_x1) + ParseNumber(GetMapCell(5))), (int) (ParseNumber(var__main_y1) + ParseNumber(GetMapCell(5))));
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_enlarge");
+				return "";
+			}
+		}
+		private string __main_mnume_click() { string functionReturnValue = "";
+			string var__myurl = "";
+			try {
+				var__myurl = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-m&date=0";
+				
+				__main_downloadfile("me.gif", var__myurl, " The Moon from Earth", "Courtesy www.fourmilab.ch");
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnume_click");
+				return "";
+			}
+		}
+		private string __main_mnumapschart_click() { string functionReturnValue = "";
+			try {
+				__main_mnumapschart.Checked = bool.Parse("True");
+				__main_mnumapsphoto.Checked = bool.Parse("False");
+				
+				var__main_mapn = "0";
+				
+				((string[]) var__main_loc)[12] = var__main_mapn;
+				var__main_grid = "false";
+				
+				__main_frmmoon.drawImage(__main_frmmoon.graphics, this.Other.GetBitmapFromString(__main_ilicons[(int) ParseNumber(GetMapCell(0))]), 0, 0);
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnumapschart_click");
+				return "";
+			}
+		}
+		private string __main_mnuphases_click() { string functionReturnValue = "";
+			try {
+				
+				__main_buttphnodata.MyBitmap = this.Other.GetBitmapFromString(__main_ilicons[2]);
+				var__main_nodata = "false";
+				__main_buttphstop_click();
+				
+				__main_frmmoonphases.show();
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnuphases_click");
+				return "";
+			}
+		}
+		private string __main_frmmoon_close() {
+			try {
+				__main_exitprogram();
+				
+				return "";
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_frmmoon_close");
+				return "";
+			}
+		}
+		private string __main_mnugmephem_click() { string functionReturnValue = "";
+			try {
+				__main_frmmoonephem.show();
+				__main_mnugeocenephem.Enabled = bool.Parse("False");
+				
+				__main_moonephem(DateTime.Now.Ticks.ToString(cul), "0");
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnugmephem_click");
+				return "";
+			}
+		}
+		private string __main_buttphpause_click() {
+			try {
+				__main_timerphase.Enabled = bool.Parse("False");
+				
+				return "";
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_buttphpause_click");
+				return "";
+			}
+		}
+		private string __main_saveinifile() { string functionReturnValue = "";
+			string var__main_text1 = "";
+			double var__main_k = 0;
+			double var__main_to ;
+
+			try {
+				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, "tsuki.ini"), bool.Parse("False"), Encoding.UTF8));
+				var__main_text1 = "0";
+				
+				var__main_to = 12;
+				
+				var__main_k = double.Parse(var__main_text1, cul);
+				while (var__main_k <= var__main_to) {
+					((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((((string[]) var__main_loc)[(int) ParseNumber(var__main_text1)] ?? "") + ",");
+					var__main_k++;
+					var__main_text1 = var__main_k.ToString(cul);
+				}
+				
+				var__main_text1 = "1";
+				
+				var__main_to = 20;
+				
+				var__main_k = double.Parse(var__main_text1, cul);
+				while (var__main_k <= var__main_to) {
+					((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine("0" + ",");
+					var__main_k++;
+					var__main_text1 = var__main_k.ToString(cul);
+				}
+				if (htStreams.Contains("_main_c1"))
+				{((IStream) htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1");
+				GC.Collect();}
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_saveinifile");
+				return "";
+			}
+		}
+		private string __main_azimuth(string var__main_r, string var__main_d) { string functionReturnValue = "";
+			string var__main_x = "";
+			string var__main_y = "";
+			string var__main_ht = "";
+			try {
+				var__main_x = (0 - Math.Cos(ParseNumber(var__main_d)) * Math.Sin(ParseNumber(var__main_sl) - ParseNumber(var__main_r))).ToString(cul);
+				var__main_y = (Math.Sin(ParseNumber(var__main_d)) * Math.Cos(ParseNumber(var__main_gb)) - Math.Cos(ParseNumber(var__main_d)) * Math.Cos(ParseNumber(var__main_sl) - ParseNumber(var__main_r)) * Math.Sin(ParseNumber(var__main_gb))).ToString(cul);
+				var__main_ht = (Math.Sin(ParseNumber(var__main_d)) * Math.Sin(ParseNumber(var__main_gb)) + Math.Cos(ParseNumber(var__main_d)) * Math.Cos(ParseNumber(var__main_sl) - ParseNumber(var__main_r)) * Math.Cos(ParseNumber(var__main_gb))).ToString(cul);
+				var__main_az = __main_atnq(var__main_x, var__main_y);
+				var__main_ho = Math.Atan(ParseNumber(var__main_ht) / Math.Sqrt(ParseNumber(var__main_x) * ParseNumber(var__main_x) + ParseNumber(var__main_y) * ParseNumber(var__main_y))).ToString(cul);
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_azimuth");
+				return "";
+			}
+		}
+		private string __main_loadmoonphaseimages() { string functionReturnValue = "";
+			string var__main_q = "";
+			double var__main_k = 0;
+			double var__main_to ;
+
+
+			try {
+				htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\moonslarge.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
+				htControls.Remove("__main_bin");
+				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), bool.Parse("True"));
+				htControls.Add("__main_bin", __main_bin);;
+				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
+					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
+				}
+				var__main_q = "0";
+				
+				var__main_to = 29;
+				
+				var__main_k = double.Parse(var__main_q, cul);
+				while (var__main_k <= var__main_to) {
+					__main_ilphase.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
+					var__main_k++;
+					var__main_q = var__main_k.ToString(cul);
+				}
+				if (htStreams.Contains("_main_p1"))
+				{((IStream) htStreams["_main_p1"]).Close();
+				htStreams.Remove("_main_p1");
+				GC.Collect();}
+				htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\moons.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
+				htControls.Remove("__main_bin");
+				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), bool.Parse("True"));
+				htControls.Add("__main_bin", __main_bin);;
+				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
+					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
+				}
+				var__main_q = "0";
+				
+				var__main_to = 29;
+				
+				var__main_k = double.Parse(var__main_q, cul);
+				while (var__main_k <= var__main_to) {
+					__main_ilphaseicon.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
+					var__main_k++;
+					var__main_q = var__main_k.ToString(cul);
+				}
+				if (htStreams.Contains("_main_p1"))
+				{((IStream) htStreams["_main_p1"]).Close();
+				htStreams.Remove("_main_p1");
+				GC.Collect();}
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_loadmoonphaseimages");
+				return "";
+			}
+		}
+		private string __main_mnutopocenephem_click() { string functionReturnValue = "";
+			try {
+				var__main_topo = "1";
+				
+				__main_moonephem(DateTime.Now.Ticks.ToString(cul), var__main_topo);
+				__main_mnugeocenephem.Enabled = bool.Parse("True");
+				__main_mnutopocenephem.Enabled = bool.Parse("False");
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_mnutopocenephem_click");
+				return "";
+			}
+		}
+		private string __main_buttphaseicon_click() { string functionReturnValue = "";
+			try {
+				var__main_phicon = (!(var__main_phicon.ToLower(cul) == "true") ).ToString(cul).ToLower(cul);
+				
+				__main_juliandate(DateTime.Now.Ticks.ToString(cul));
+				
+				__main_sunlongitude();
+				
+				__main_moonlongitude();
+				
+				__main_buttphaseicon.MyBitmap = this.Other.GetBitmapFromString(__main_ilphaseicon[(int) Math.Round(ParseNumber(var__main_mage), 0)]);
+				
+				if ((!(var__main_phicon.ToLower(cul) == "true") ).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					__main_buttphaseicon.Text = Math.Round(ParseNumber(var__main_mage), 0).ToString(cul);
+				else
+					__main_buttphaseicon.Text = Math.Round(ParseNumber(var__main_kf) * 100, 0).ToString(cul) + "%";
+				
+				return functionReturnValue;
+			} catch(Exception errExc) {
+				ShowError(errExc, "__main_buttphaseicon_click");
+				return "";
+			}
+		}
+		private double ParseNumber(string value) {
+			return value == "" ? 0d : double.Parse(value, cul);
+		}
+		private string GetMapCell(int column) {
+			return ((string[,]) var__main_map)[(int) ParseNumber(var__main_mapn), column] ?? "";
+		}
+	}
+}
