@@ -3,14 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using AnalogClock;
-using Telnorel.Array;
-using Telnorel.BadImage;
-using Telnorel.BinaryFile;
-using Telnorel.ControlsExDeviceDummy;
 using Telnorel.EnhancedControls;
-using Telnorel.ListViewComponent;
-using SimpleButton;
 
 namespace Telnorel {
 	public partial class b4p {
@@ -472,9 +465,6 @@ namespace Telnorel {
 				ShowError(errExc, "__main_buttphaseicon_click");
 				return "";
 			}
-		}
-		private double ParseNumber(string value) {
-			return value == "" ? 0d : double.Parse(value, cul);
 		}
 		private string GetMapCell(int column) {
 			return ((string[,]) var__main_map)[(int) ParseNumber(var__main_mapn), column] ?? "";

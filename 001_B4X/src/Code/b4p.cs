@@ -7,9 +7,6 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		private static double ParseNumber(String value) {
-			return value == "" ? 0d : double.Parse(value, cul);
-		}
 		private static String FormatNumber(double value) {
 			return value.ToString(cul);
 		}

@@ -5,7 +5,6 @@ namespace Telnorel
     using System.Windows.Forms;
     using Telnorel.EnhancedControls;
     using System.IO;
-    using Telnorel.XmlBinder;
     using BinaryFile;
     using System.Text;
     

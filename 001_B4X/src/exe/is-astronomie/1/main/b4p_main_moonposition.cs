@@ -1,5 +1,7 @@
 namespace Telnorel {
-	public class b4p {
+	public partial class b4p {
+
+static double stod(string value) { return ParseNumber(value); }
 
 string __main_moonposition(string var__main_topocentric)
  {string returnValue = "";
