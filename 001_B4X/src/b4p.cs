@@ -448,7 +448,7 @@ namespace Telnorel
             {
                 __main_juliandate(System.DateTime.Now.Ticks.ToString(cul));
                 var__main_phasestep = "0";
-                var__main_jd = ((System.Math.Floor((double)((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))))) - 0.5 - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
+                var__main_jd = ((System.Math.Floor((double)((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) + 0.5))) - 0.5 - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
                 __main_timerphase_tick();
                 __main_timerphase.Enabled = Convert.ToBoolean("false".ToLower(cul));
                 return "";

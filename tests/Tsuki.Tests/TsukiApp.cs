@@ -126,6 +126,19 @@ public sealed class TsukiApp : IDisposable
 		return Run(() => ((Bitmap)Private(Get<CEnhancedForm>(form), fore ? "foreground" : "background")).GetPixel(x, y));
 	}
 
+	// Whether anything in that colour is drawn in the area of a form's background layer.
+	public bool Drawn(string form, Rectangle area, Color color)
+	{
+		return Run(() => {
+			Bitmap surface = (Bitmap)Private(Get<CEnhancedForm>(form), "background");
+			for (int x = area.Left; x < area.Right; x++)
+				for (int y = area.Top; y < area.Bottom; y++)
+					if (surface.GetPixel(x, y).ToArgb() == color.ToArgb())
+						return true;
+			return false;
+		});
+	}
+
 	public List<string> BoxesSince(int count)
 	{
 		lock (Boxes) return Boxes.Skip(count).ToList();
