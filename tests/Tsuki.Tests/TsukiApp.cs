@@ -126,11 +126,11 @@ public sealed class TsukiApp : IDisposable
 		return Run(() => ((Bitmap)Private(Get<CEnhancedForm>(form), fore ? "foreground" : "background")).GetPixel(x, y));
 	}
 
-	// Whether anything in that colour is drawn in the area of a form's background layer.
-	public bool Drawn(string form, Rectangle area, Color color)
+	// Whether anything in that colour is drawn in the area of a form's background (or fore) layer.
+	public bool Drawn(string form, Rectangle area, Color color, bool fore = false)
 	{
 		return Run(() => {
-			Bitmap surface = (Bitmap)Private(Get<CEnhancedForm>(form), "background");
+			Bitmap surface = (Bitmap)Private(Get<CEnhancedForm>(form), fore ? "foreground" : "background");
 			for (int x = area.Left; x < area.Right; x++)
 				for (int y = area.Top; y < area.Bottom; y++)
 					if (surface.GetPixel(x, y).ToArgb() == color.ToArgb())

@@ -76,12 +76,12 @@ namespace Telnorel
 
                 if (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul)), true))).Length > ((2)))
                 {
-                    var__main_closeup = ((var__main_imgfolder + "\\" + (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul)), true))));
+                    var__main_closeup = ((var__main_imgfolder.ToLower(cul) + "\\" + (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul)), true))));
                 }
                 
                 else
                 {
-                    var__main_closeup = ((var__main_imgfolder + "\\" + (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul)), true))) + ".jpg");
+                    var__main_closeup = ((var__main_imgfolder.ToLower(cul) + "\\" + (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul)), true))) + ".jpg");
                 }
                 if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_closeup)).ToString(cul).ToLower(cul).ToLower(cul) == "true")
                 {
