@@ -1,7 +1,7 @@
 // Stand-in for the online image renderer www.fourmilab.ch (Earth and Moon Viewer) that Tsuki's
 // Data > Online Data downloads from. Tsuki reaches it as an HTTP proxy
 // (http_proxy=http://127.0.0.1:8040): every GET, whatever the path or URL, gets a placeholder
-// GIF, a plain single-colour 240x240 picture.
+// GIF, a plain grey 240x240 picture.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -39,7 +39,7 @@ namespace Fourmilab
             using (var g = Graphics.FromImage(bitmap))
             using (var ms = new MemoryStream())
             {
-                g.Clear(Color.Black);
+                g.Clear(Color.Gray);
                 bitmap.Save(ms, ImageFormat.Gif);
                 return ms.ToArray();
             }
