@@ -103,16 +103,22 @@ public class StartTests
 		tsuki.Answers.Enqueue(DialogResult.Yes);
 		tsuki.App.mainForm.BeginInvoke(new Action(() => tsuki.App.mainForm.Close()));
 		Assert.True(tsuki.UiThread.Join(TimeSpan.FromSeconds(20)), "Tsuki did not end");
-		string[] lines = File.ReadAllLines(ini);
-		Assert.Equal(33, lines.Length);
-		Assert.Equal("33,", lines[5]);
-		Assert.All(lines.Skip(13), line => Assert.Equal("0,", line));
-		using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\ZalroVia\\Tsuki"))
-			Assert.Equal(TsukiApp.Dir + "\\tsuki.exe", key.GetValue("Path"));
-
-		tsuki.Start();
+		string[] lines;
+		try {
+			lines = File.ReadAllText(ini).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+			Assert.Equal(33, lines.Length);
+			Assert.Equal("33,", lines[5]);
+			Assert.All(lines.Skip(13), line => Assert.Equal("0,", line));
+			using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\ZalroVia\\Tsuki"))
+				Assert.Equal(TsukiApp.Dir + "\\tsuki.exe", key.GetValue("Path"));
+		}
+		finally {
+			tsuki.Start();
+		}
 		Assert.DoesNotContain("__main_frmgmlocation", tsuki.Starts.Last().Shown);
 		Assert.Equal(33, tsuki.Run(() => tsuki.Get<NumericUpDown>("__main_numlatdeg").Value));
+		Assert.Equal(lines[8], tsuki.Run(() => tsuki.Get<TextBox>("__main_txtzt").Text) + ",");
+		Assert.Equal(lines[12], tsuki.Var("mapn") + ",");
 	}
 
 	[Fact]

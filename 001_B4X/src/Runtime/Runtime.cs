@@ -22,9 +22,10 @@ namespace Telnorel
 		void Close();
 	}
 
+	// Lines end as on the devices the programs were written for (tsuki.ini is read back split at "\r\n").
 	public class CStreamWriter : StreamWriter, IStream
 	{
-		public CStreamWriter(string path, bool append, Encoding encoding) : base(path, append, encoding) { }
+		public CStreamWriter(string path, bool append, Encoding encoding) : base(path, append, encoding) { NewLine = "\r\n"; }
 	}
 
 	public class CStreamReader : StreamReader, IStream
