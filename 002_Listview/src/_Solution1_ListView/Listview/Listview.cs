@@ -242,10 +242,6 @@ namespace ListView
 
 		private void LV_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Right)
-			{
-				this.ContextMenu1.Show(this.LV, new Point(e.X, e.Y));
-			}
 		}
 
 		private void LV_SelectedIndexChanged(object sender, EventArgs e)
