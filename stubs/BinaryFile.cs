@@ -22,10 +22,7 @@ namespace BinaryFile
         public Bitmap RetrieveImage()
         {
             int length = reader.ReadInt32();
-            byte[] data = reader.ReadBytes(length);
-            if (data.Length != length)
-                throw new EndOfStreamException("Image record is cut short.");
-            using (var ms = new MemoryStream(data))
+            using (var ms = new MemoryStream(reader.ReadBytes(length)))
             using (var image = new Bitmap(ms))
             {
                 return new Bitmap(image);

@@ -152,19 +152,21 @@ public class DataTests
 	{
 		Func<string> date = () => tsuki.Run(() => tsuki.Get<Control>("__main_buttphdate").Text).Substring(0, 10);
 		Func<bool> figures = () => tsuki.Drawn("__main_frmmoonphases", Rectangle.FromLTRB(5, 25, 100, 40), Color.White);
-		string today = DateTime.Today.ToString("dd/MM/yyyy", culture);
+		// the day of the Julian date of now, in the program's time zone
+		DateTime day = DateTime.Now.AddHours(-Number("zt")).Date;
+		string today = day.ToString("dd/MM/yyyy", culture);
 		tsuki.Sub("__main_mnuphases_click");
 		Assert.True(tsuki.Run(() => tsuki.Get<Form>("__main_frmmoonphases").Visible));
 		Assert.Equal(today, date());
 		Assert.True(figures());
 		tsuki.Sub("__main_buttphnext_click");
-		Assert.Equal(DateTime.Today.AddDays(1).ToString("dd/MM/yyyy", culture), date());
+		Assert.Equal(day.AddDays(1).ToString("dd/MM/yyyy", culture), date());
 		tsuki.Sub("__main_buttphprev_click");
 		tsuki.Sub("__main_buttphprev_click");
-		Assert.Equal(DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy", culture), date());
+		Assert.Equal(day.AddDays(-1).ToString("dd/MM/yyyy", culture), date());
 
 		tsuki.Sub("__main_buttphplay_click");
-		Assert.True(tsuki.WaitFor(() => tsuki.Get<Control>("__main_buttphdate").Text.StartsWith(DateTime.Today.AddDays(1).ToString("dd/MM/yyyy", culture))));
+		Assert.True(tsuki.WaitFor(() => tsuki.Get<Control>("__main_buttphdate").Text.StartsWith(day.AddDays(1).ToString("dd/MM/yyyy", culture))));
 		tsuki.Sub("__main_buttphpause_click");
 		Assert.False(tsuki.Run(() => tsuki.Get<Timer>("__main_timerphase").Enabled));
 		tsuki.Sub("__main_buttphstop_click");

@@ -64,7 +64,7 @@ public class StartTests
 		Assert.Equal(60000, tsuki.Run(() => reminder.Interval));
 		int boxes = tsuki.Boxes.Count;
 		tsuki.Run(() => typeof(Timer).GetMethod("OnTick", TsukiApp.Any).Invoke(reminder, new object[] { EventArgs.Empty }));
-		Assert.Equal(new[] { "Unregistered Software: Please register Tsuki.\r\nhttp://www.torvetro.example/pocket/tsuki.html" }, tsuki.BoxesSince(boxes));
+		Assert.Equal(TsukiApp.Reminder + "Please register Tsuki.\r\nhttp://www.torvetro.example/pocket/tsuki.html", tsuki.Boxes.Last());
 		Assert.True(tsuki.Run(() => reminder.Enabled));
 	}
 

@@ -139,10 +139,13 @@ public sealed class TsukiApp : IDisposable
 		});
 	}
 
+	// The boxes after the first count, but for the reminder of the unregistered program, which may come any minute.
 	public List<string> BoxesSince(int count)
 	{
-		lock (Boxes) return Boxes.Skip(count).ToList();
+		lock (Boxes) return Boxes.Skip(count).Where(box => !box.StartsWith(Reminder)).ToList();
 	}
+
+	public const string Reminder = "Unregistered Software: ";
 
 	// Waits (off the UI thread) until the condition, checked on the UI thread, holds.
 	public bool WaitFor(Func<bool> condition, int seconds = 10)
