@@ -33,18 +33,10 @@ namespace Telnorel.EnhancedControls
 		{
 			get { return foreground != null; }
 			set {
-				if (value == ForeLayer) return;
-				if (value) {
-					foreground = new Bitmap(FormWidth, FormHeight);
-					foreGraphics = Graphics.FromImage(foreground);
-					foreGraphics.Clear(b4p.transColor);
-				}
-				else {
-					foreGraphics.Dispose();
-					foreground.Dispose();
-					foreGraphics = null;
-					foreground = null;
-				}
+				if (!value || foreground != null) return;
+				foreground = new Bitmap(FormWidth, FormHeight);
+				foreGraphics = Graphics.FromImage(foreground);
+				foreGraphics.Clear(b4p.transColor);
 				Invalidate();
 			}
 		}

@@ -66,17 +66,14 @@ namespace Telnorel.EnhancedControls
 			}
 		}
 
-		// Fields split at the separator; a quoted field may hold the separator ("" is a quote).
+		// Fields split at the separator; a quoted field may hold the separator.
 		static string[] SplitLine(string line, char separator)
 		{
 			List<string> fields = new List<string>();
 			StringBuilder field = new StringBuilder();
 			bool quoted = false;
-			for (int i = 0; i < line.Length; i++) {
-				char c = line[i];
-				if (c == '"' && quoted && i + 1 < line.Length && line[i + 1] == '"')
-					field.Append(line[++i]);
-				else if (c == '"')
+			foreach (char c in line) {
+				if (c == '"')
 					quoted = !quoted;
 				else if (c == separator && !quoted) {
 					fields.Add(field.ToString());
