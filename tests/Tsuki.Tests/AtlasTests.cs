@@ -206,7 +206,7 @@ public class AtlasTests : IDisposable
 	{
 		tsuki.Sub("__main_mnumapsphoto_click");
 		Assert.True(tsuki.Run(() => tsuki.Get<MenuItem>("__main_mnumapsphoto").Checked && !tsuki.Get<MenuItem>("__main_mnumapschart").Checked));
-		int photo = tsuki.Run(() => ((Bitmap)tsuki.Get<ArrayList>("__main_ilicons")[5]).GetPixel(0, 0).ToArgb());
+		int photo = tsuki.IconColor(5);
 		Assert.Equal(photo, tsuki.Pixel("__main_frmmoon", 120, 200).ToArgb());
 		Choose("Plato");
 		tsuki.Sub("__main_buttgo_click");

@@ -184,7 +184,7 @@ public class DataTests
 	{
 		tsuki.Sub("__main_mnugmearth_click");
 		Assert.True(tsuki.Run(() => tsuki.Get<Form>("__main_frmearthview").Visible));
-		int map = tsuki.Run(() => ((Bitmap)tsuki.Get<ArrayList>("__main_ilicons")[1]).GetPixel(0, 0).ToArgb());
+		int map = tsuki.IconColor(1);
 		Assert.Equal(map, tsuki.Pixel("__main_frmearthview", 2, 138).ToArgb());
 		Func<Point> observer = () => new Point((int)(120 + Number("gl") * 57.2957795130824 * 0.6667), (int)(80 - Number("gb") * 57.2957795130824 * 0.6667));
 		Point point = observer();

@@ -15,14 +15,12 @@ public class StartTests
 
 	public StartTests(TsukiApp tsuki) { this.tsuki = tsuki; }
 
-	int IconColor(int index) { return tsuki.Run(() => ((Bitmap)tsuki.Get<ArrayList>("__main_ilicons")[index]).GetPixel(0, 0).ToArgb()); }
-
 	[Fact]
 	public void Start_ShowsTheChartWithTheFeatureMarkedThePhaseIconAndTheSettingOnAFirstStart()
 	{
 		TsukiApp.Started first = tsuki.Starts[0];
 		Assert.Equal(new[] { "__main_frmgmlocation", "__main_frmmoon" }, first.Shown);
-		Assert.Equal(IconColor(4), first.Background.GetPixel(120, 120).ToArgb());
+		Assert.Equal(tsuki.IconColor(4), first.Background.GetPixel(120, 120).ToArgb());
 		Assert.Equal(102, first.Selected);
 		double[] feature = File.ReadAllLines(Path.Combine(TsukiApp.Dir, "features.csv"))[102].Split(',').Skip(1).Take(2).Select(v => double.Parse(v, TsukiApp.Culture) * Math.PI / 180).ToArray();
 		int x = (int)(120 + 120 * Math.Sin(feature[0]) * Math.Cos(feature[1])), y = (int)(120 - 120 * Math.Sin(feature[1]));
@@ -37,7 +35,7 @@ public class StartTests
 		tsuki.Sub("__main_mnuabout_click");
 		Assert.True(tsuki.Run(() => tsuki.Get<Form>("__main_frmabout").Visible));
 		Assert.Contains(".NET Ver " + Environment.Version + "\r\n", tsuki.Run(() => tsuki.Get<Label>("__main_lababout").Text));
-		Assert.Equal(IconColor(0), tsuki.Pixel("__main_frmabout", 36, 36).ToArgb());
+		Assert.Equal(tsuki.IconColor(0), tsuki.Pixel("__main_frmabout", 36, 36).ToArgb());
 		tsuki.Run(() => tsuki.Get<Form>("__main_frmabout").Close());
 	}
 
@@ -126,7 +124,7 @@ public class StartTests
 	{
 		tsuki.Sub("__main_mnufactsheet_click");
 		Assert.StartsWith("ORBIT CHARACTERISTICS\r\nPerigee: 363,104 km", tsuki.Run(() => tsuki.Get<TextBox>("__main_txtfact").Text));
-		Assert.Equal(IconColor(3), tsuki.Pixel("__main_frmfactsheet", 120, 70).ToArgb());
+		Assert.Equal(tsuki.IconColor(3), tsuki.Pixel("__main_frmfactsheet", 120, 70).ToArgb());
 		tsuki.Run(() => tsuki.Get<Form>("__main_frmfactsheet").Close());
 		Assert.Equal("", tsuki.Run(() => tsuki.Get<TextBox>("__main_txtfact").Text));
 		Assert.False(tsuki.Run(() => tsuki.Get<Form>("__main_frmfactsheet").Visible));

@@ -126,6 +126,9 @@ public sealed class TsukiApp : IDisposable
 		return Run(() => ((Bitmap)Private(Get<CEnhancedForm>(form), fore ? "foreground" : "background")).GetPixel(x, y));
 	}
 
+	// The colour of one of the program's blank icons (image records of icons.dat).
+	public int IconColor(int index) { return Run(() => ((Bitmap)Get<System.Collections.ArrayList>("__main_ilicons")[index]).GetPixel(0, 0).ToArgb()); }
+
 	// Whether anything in that colour is drawn in the area of a form's background (or fore) layer.
 	public bool Drawn(string form, Rectangle area, Color color, bool fore = false)
 	{

@@ -52,11 +52,12 @@ namespace Telnorel
 		public string[] GetControls(string module, string form)
 		{
 			string prefix = "__" + module + "_";
+			object owner = form == "" ? null : b4p.CEnhancedObject.GetControlStringOrRef(module, form);
 			List<string> names = new List<string>();
 			foreach (DictionaryEntry de in b4p.htControls) {
 				string key = (string)de.Key;
 				Control control = de.Value as Control;
-				if (key.StartsWith(prefix) && (form == "" || control != null && control.FindForm() == b4p.CEnhancedObject.GetControlStringOrRef(module, form)))
+				if (key.StartsWith(prefix) && (owner == null || control != null && control.FindForm() == owner))
 					names.Add(key.Substring(prefix.Length));
 			}
 			return names.ToArray();
