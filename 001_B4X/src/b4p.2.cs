@@ -50,7 +50,7 @@ namespace Telnorel
 				else {
 					var__format2 = "N ";
 				};
-				__main_frmearthview.drawImage(__main_frmearthview.graphics, Other.GetBitmapFromString(__main_ilphaseicon[(int)Math.Round(ParseNumber(var__main_mage), 0)]), (int)(120d - ParseNumber(var__h) - 8d), (int)(80d - ParseNumber(var__y) - 8d), (int)(120d - ParseNumber(var__h) + 8d), (int)(80d - ParseNumber(var__y) + 8d));
+				__main_frmearthview.drawImage(__main_frmearthview.graphics, Other.GetBitmapFromString(__main_ilphaseicon[(int)Math.Round(ParseNumber(var__main_mage), 0) % 30]), (int)(120d - ParseNumber(var__h) - 8d), (int)(80d - ParseNumber(var__y) - 8d), (int)(120d - ParseNumber(var__h) + 8d), (int)(80d - ParseNumber(var__y) + 8d));
 				__main_frmearthview.circle(__main_frmearthview.graphics, (int)(120d - ParseNumber(var__h)), (int)(80d - ParseNumber(var__y)), 9, Color.FromArgb(-8093052), false);
 				var__xs = (ParseNumber(var__main_gl) * ParseNumber(var__main_rad) * 0.6667).ToString(cul);
 				var__ys = (ParseNumber(var__main_gb) * ParseNumber(var__main_rad) * 0.6667).ToString(cul);

@@ -26,7 +26,7 @@ namespace Telnorel {
 
 			try {
 				var__main_ph1 = (180 - ParseNumber(var__main_ph_moon)).ToString(cul);
-				return (-12.73 + 0.026 * ParseNumber(var__main_ph1) + 0.000000004 * (ParseNumber(var__main_ph1) * 4)).ToString(cul);
+				return (-12.73 + 0.026 * ParseNumber(var__main_ph1) + 0.000000004 * (ParseNumber(var__main_ph1) * new DDouble(4d))).ToString(cul);
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_magnitudemoon");
 				return "";
@@ -425,6 +425,9 @@ namespace Telnorel {
 				
 				return functionReturnValue;
 			} catch(Exception errExc) {
+				if (htStreams.Contains("_main_p1"))
+				{((IStream) htStreams["_main_p1"]).Close();
+				htStreams.Remove("_main_p1");}
 				ShowError(errExc, "__main_loadmoonphaseimages");
 				return "";
 			}
@@ -453,7 +456,7 @@ namespace Telnorel {
 				
 				__main_moonlongitude();
 				
-				__main_buttphaseicon.MyBitmap = this.Other.GetBitmapFromString(__main_ilphaseicon[(int) Math.Round(ParseNumber(var__main_mage), 0)]);
+				__main_buttphaseicon.MyBitmap = this.Other.GetBitmapFromString(__main_ilphaseicon[(int) Math.Round(ParseNumber(var__main_mage), 0) % 30]);
 				
 				if ((!(var__main_phicon.ToLower(cul) == "true") ).ToString(cul).ToLower(cul).ToLower(cul) == "true")
 					__main_buttphaseicon.Text = Math.Round(ParseNumber(var__main_mage), 0).ToString(cul);

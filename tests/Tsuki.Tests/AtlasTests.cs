@@ -75,6 +75,12 @@ public class AtlasTests : IDisposable
 		int x = (int)double.Parse(tsuki.Var("xo"), culture), y = (int)double.Parse(tsuki.Var("yo"), culture);
 		Assert.Equal(Mark("Plato"), new Point(x, y));
 		Assert.Equal(Color.White.ToArgb(), tsuki.Pixel("__main_frmmoon", x + 5, y, true).ToArgb());
+
+		// rows added to the columns there are: a number left out stays empty
+		CEnhancedTable table = tsuki.Get<CEnhancedTable>("__main_tblf");
+		File.WriteAllText(Path.Combine(TsukiApp.Dir, "more.csv"), "Copernicus Crater,-20.1,,93,,\r\n");
+		tsuki.Run(() => table.LoadCSV("more.csv", ',', false, false));
+		Assert.Equal(new[] { "Copernicus Crater", "-20.1", "", "93" }, tsuki.Run(() => Enumerable.Range(0, 4).Select(c => (string)table.GetCell(table.dataTable.Columns[c].ColumnName, 2, true)).ToArray()));
 	}
 
 	[Fact]

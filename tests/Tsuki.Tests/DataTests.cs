@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -44,6 +45,9 @@ public class DataTests
 		Assert.True(age < 0.3 || age > 29.2, age.ToString(culture));
 		Assert.Equal(14.77, AgeAt(new DateTime(2024, 1, 25, 17, 54, 0).AddHours(zone)), 0);
 		Assert.Equal(100d, Math.Round(Number("kf") * 100));
+		// first quarter 2024-01-18 03:53 UT: phase angle 90 degrees, magnitude -12.73 + 0.026 * 90 + 4E-9 * 90^4
+		AgeAt(new DateTime(2024, 1, 18, 3, 53, 0).AddHours(zone));
+		Assert.Equal(-10.13, double.Parse(tsuki.Sub("__main_magnitudemoon"), culture), 2);
 	}
 
 	[Fact]
@@ -68,6 +72,23 @@ public class DataTests
 		tsuki.Sub("__main_mnuupdateephem_click");
 		Assert.Equal(15, tsuki.Run(() => List("lv1").RowCount));
 		Assert.Equal(DateTime.Now.ToString(tsuki.App.dateFormat, culture), Cell("lv1", "Value", 0));
+
+		// south of the equator the Moon culminates at 90 - |latitude - declination| as well
+		Action<int> hemisphere = index => {
+			tsuki.Sub("__main_mnulocation_click");
+			tsuki.Run(() => { tsuki.Get<ComboBox>("__main_cmbgmns").SelectedIndex = index; tsuki.Get<Form>("__main_frmgmlocation").Close(); });
+		};
+		hemisphere(1);
+		try {
+			tsuki.Sub("__main_moonephem", new DateTime(2024, 1, 10, 12, 0, 0).Ticks.ToString(culture), "0");
+			double[] dms = System.Text.RegularExpressions.Regex.Split(Cell("lv1", "Value", 4), "[^0-9.]+").Where(part => part != "").Select(part => double.Parse(part, culture)).ToArray();
+			double latitude = Number("gb") * 180 / Math.PI, declination = -(dms[0] + dms[1] / 60 + dms[2] / 3600);
+			Assert.StartsWith("-", Cell("lv1", "Value", 4));
+			Assert.Equal((90 - Math.Abs(latitude - declination)).ToString("N2", culture) + "\u00b0", Cell("lv1", "Value", 13));
+		}
+		finally {
+			hemisphere(0);
+		}
 	}
 
 	[Fact]
@@ -123,6 +144,16 @@ public class DataTests
 	{
 		Func<string> label = () => tsuki.Run(() => tsuki.Get<Control>("__main_buttlabd").Text);
 		Timer timer = tsuki.Get<Timer>("__main_timerlib");
+		// a short file is an error, and once it is whole again the pictures load
+		string file = Path.Combine(TsukiApp.Dir, "images", "libration.dat");
+		byte[] pictures = File.ReadAllBytes(file);
+		File.WriteAllBytes(file, pictures.Take(pictures.Length / 2).ToArray());
+		try {
+			Assert.Contains("__main_mnulibration_click", Assert.ThrowsAny<Xunit.Sdk.XunitException>(() => tsuki.Sub("__main_mnulibration_click")).Message);
+		}
+		finally {
+			File.WriteAllBytes(file, pictures);
+		}
 		tsuki.Sub("__main_mnulibration_click");
 		Assert.True(tsuki.Run(() => tsuki.Get<Form>("__main_frmlibration").Visible));
 		Assert.Equal(50, tsuki.Run(() => tsuki.Get<ArrayList>("__main_illib").Count));

@@ -32,13 +32,19 @@ public class OnlineTests
 		WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
 	}
 
-	[Fact]
-	public void OnlineData_EachViewDownloadsItsImageThroughTheStandInAndShowsIt()
+	// The stand-in of the image server, on a port of its own.
+	static int StandIn()
 	{
 		int port = FreePort();
 		new Thread(() => Fourmilab.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
 		Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-		Proxy(port);
+		return port;
+	}
+
+	[Fact]
+	public void OnlineData_EachViewDownloadsItsImageThroughTheStandInAndShowsIt()
+	{
+		Proxy(StandIn());
 		foreach (string[] view in new[] { new[] { "mnuem", "em.gif", " Earth from The Moon" }, new[] { "mnums", "ms.gif", " The Moon from The Sun" },
 			new[] { "mnume", "me.gif", " The Moon from Earth" }, new[] { "mnuel", "el.gif", " View on Local Coordinates" } }) {
 			string file = Path.Combine(TsukiApp.Dir, view[1]);
@@ -63,6 +69,28 @@ public class OnlineTests
 		tsuki.Sub("__main_mnume_click");
 		Assert.Equal(new[] { "Online Data: Connection error or Device is offline." }, tsuki.BoxesSince(boxes));
 		Assert.Equal(0, tsuki.Get<int>("err__main_downloadfile"));
+
+		// a transfer cut off halfway says so too, and the next download works
+		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+		server.Start();
+		new Thread(() => {
+			using (Socket client = server.AcceptSocket()) {
+				client.Receive(new byte[4096]);
+				client.Send(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: image/gif\r\nTransfer-Encoding: chunked\r\n\r\n1000\r\nGIF89a"));
+			}
+			server.Stop();
+		}) { IsBackground = true }.Start();
+		Proxy(((IPEndPoint)server.LocalEndpoint).Port);
+		boxes = tsuki.Boxes.Count;
+		tsuki.Sub("__main_mnume_click");
+		Assert.Equal(new[] { "Online Data: Connection error or Device is offline." }, tsuki.BoxesSince(boxes));
+		Proxy(StandIn());
+		boxes = tsuki.Boxes.Count;
+		tsuki.Sub("__main_mnume_click");
+		Assert.Empty(tsuki.BoxesSince(boxes));
+		using (Bitmap image = new Bitmap(Path.Combine(TsukiApp.Dir, "me.gif")))
+			Assert.Equal(image.GetPixel(5, 5).ToArgb(), tsuki.Pixel("__main_frmhtml", 120, 140).ToArgb());
+		tsuki.Run(() => tsuki.Get<Form>("__main_frmhtml").Close());
 		tsuki.Sub("__main_mnumapschart_click");
 	}
 

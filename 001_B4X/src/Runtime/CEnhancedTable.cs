@@ -60,27 +60,35 @@ namespace Telnorel.EnhancedControls
 			}
 			foreach (string[] row in rows) {
 				DataRow dataRow = dataTable.NewRow();
-				for (int c = 0; c < row.Length && c < dataTable.Columns.Count; c++)
-					dataRow[c] = dataTable.Columns[c].DataType == typeof(double) ? (object)double.Parse(row[c], NumberStyles.Float, b4p.cul) : row[c];
+				for (int c = 0; c < row.Length && c < dataTable.Columns.Count; c++) {
+					double number;
+					dataRow[c] = dataTable.Columns[c].DataType != typeof(double) ? (object)row[c]
+						: double.TryParse(row[c], NumberStyles.Float, b4p.cul, out number) ? (object)number : DBNull.Value;
+				}
 				dataTable.Rows.Add(dataRow);
 			}
 		}
 
-		// Fields split at the separator; a quoted field may hold the separator.
+		// Fields split at the separator; a quoted field may hold the separator, and "" stands for a quote in it.
 		static string[] SplitLine(string line, char separator)
 		{
 			List<string> fields = new List<string>();
 			StringBuilder field = new StringBuilder();
 			bool quoted = false;
+			char previous = separator;
 			foreach (char c in line) {
-				if (c == '"')
+				if (c == '"') {
+					if (!quoted && previous == '"')
+						field.Append(c);
 					quoted = !quoted;
+				}
 				else if (c == separator && !quoted) {
 					fields.Add(field.ToString());
 					field.Length = 0;
 				}
 				else
 					field.Append(c);
+				previous = c;
 			}
 			fields.Add(field.ToString());
 			return fields.ToArray();

@@ -132,6 +132,10 @@ namespace Telnorel {
 				loc000008 = "";
 			}
 			catch(System.Exception __exception__) {
+				if(htStreams.Contains((object)"_main_p1")) {
+					((IStream)htStreams[(object)"_main_p1"]).Close();
+					htStreams.Remove((object)"_main_p1");
+				}
 				ShowError(__exception__, "__main_app_start");
 				loc000008 = "";
 			}
@@ -173,6 +177,13 @@ namespace Telnorel {
 					}
 				}
 				if(loc000007) {
+					if(htStreams.Contains((object)"_main_c1")) {
+						((IStream)htStreams[(object)"_main_c1"]).Close();
+						htStreams.Remove((object)"_main_c1");
+					}
+					if(__main_response.Value != null) {
+						__main_response.Close();
+					}
 					System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
 					((int)System.Windows.Forms.MessageBox.Show("Connection error or Device is offline.", " Online Data", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString((System.IFormatProvider)cul);
 					loc000006 = "";
@@ -201,7 +212,7 @@ namespace Telnorel {
 						CEnhancedObject.htShemotAzamim.Add((object)__main_reader, (object)"__main_reader");
 					}
 					__main_frmhtml.show();
-					htStreams.Add((object)"_main_c1", (object)new CStreamRandom(System.IO.Path.Combine(b4pdir,var__main_localfile), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+					htStreams.Add((object)"_main_c1", (object)new CStreamRandom(System.IO.Path.Combine(b4pdir,var__main_localfile), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite));
 					htControls.Remove((object)"__main_writer");
 					__main_writer = new BinaryFile.BinaryFile((System.IO.Stream)htStreams[(object)"_main_c1"], bool.Parse("false".ToLower(cul)));
 					htControls.Add((object)"__main_writer", (object)__main_writer);

@@ -16,7 +16,7 @@ __main_frmmoonphases.drawString( __main_frmmoonphases.graphics,"Moon Age: "+( ("
 var__main_mn="0";
 do{
 switch (Math.Round( var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul),0).ToString(cul)){
-case "29":case "1":
+case "29":case "30":case "0":case "1":
 var__main_phs="New";
 var__main_mn="1";
 break;

@@ -85,6 +85,11 @@ namespace Telnorel
             }
             catch (Exception __e)
             {
+                if (htStreams.Contains("_main_p1"))
+                {
+                    ((CStreamRandom)(htStreams["_main_p1"])).Close();
+                    htStreams.Remove("_main_p1");
+                }
                 ShowError(__e, "__main_mnulibration_click");
                 return "";
             }

@@ -31,7 +31,7 @@ private string __main_vollmond(string var__main_jahr, string var__main_monat, st
         double eccentricity = StoredNumber(1d - 0.002516 * centuries - 7.4e-06 * System.Math.Pow(centuries, 2d));
         double eccentricitySquared = StoredNumber(eccentricity * eccentricity);
 
-        double arg1 = StoredNumber(299.77 + 0.107408 * lunation - 0.009173 * centuries);
+        double arg1 = StoredNumber(299.77 + 0.107408 * lunation - 0.009173 * System.Math.Pow(centuries, 2d));
         double arg2 = StoredNumber(251.88 + 0.016321 * lunation);
         double arg3 = StoredNumber(251.83 + 26.651886 * lunation);
         double arg4 = StoredNumber(349.42 + 36.412478 * lunation);
@@ -74,7 +74,7 @@ private string __main_vollmond(string var__main_jahr, string var__main_monat, st
         correction = StoredNumber(correction - 0.00111 * System.Math.Sin(moonAnomaly - 2d * latitudeArgument));
         correction = StoredNumber(correction - 0.00057 * System.Math.Sin(moonAnomaly + 2d * latitudeArgument));
         correction = StoredNumber(correction + 0.00056 * System.Math.Sin(2d * moonAnomaly + sunAnomaly) * eccentricity);
-        correction = StoredNumber(correction - 0.00042 * System.Math.Sin(3d * sunAnomaly));
+        correction = StoredNumber(correction - 0.00042 * System.Math.Sin(3d * moonAnomaly));
         correction = StoredNumber(correction + 0.00042 * System.Math.Sin(sunAnomaly + 2d * latitudeArgument) * eccentricity);
         correction = StoredNumber(correction + 0.00038 * System.Math.Sin(sunAnomaly - 2d * latitudeArgument) * eccentricity);
         correction = StoredNumber(correction - 0.00024 * System.Math.Sin(2d * moonAnomaly - sunAnomaly) * eccentricity);

@@ -182,7 +182,7 @@ namespace Telnorel
                 
                 else
                 {
-                    var__main_max_alt = (((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul))) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + (((var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul))) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))) + ((90))).ToString(cul);
+                    var__main_max_alt = (((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul))) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) - (((var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul))) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))) + ((90))).ToString(cul);
                 }
                 if ((var__main_max_alt == "" ? 0d : double.Parse(var__main_max_alt, cul)) > ((90)))
                 {
