@@ -73,19 +73,23 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L2_LoadCsvAndSaveCsv_HeaderAndAQuotedFieldHoldingTheSeparator()
+	public void L2_LoadCsvAndSaveCsv_HeaderAndQuotedFieldsAndAShortRow()
 	{
 		string source = Path.Combine(Path.GetTempPath(), "listview-load.csv"), saved = Path.Combine(Path.GetTempPath(), "listview-save.csv");
-		File.WriteAllText(source, "Name,Size,Note\r\nCopernicus,93,\"Bright, rayed\"\r\nTycho,85,Young\r\n");
+		File.WriteAllText(source, "Name,Size,Note\r\nCopernicus,93,\"Bright, rayed\"\r\n\"Tycho\",85,\"Young\"\r\n");
 		try {
 			string[][] loaded = With(list => {
 				list.LoadCSV(source, ',', true, true);
 				Assert.Equal(new[] { "Name", "Size", "Note" }, Enumerable.Range(0, list.ColCount).Select(list.ColName).ToArray());
+				Assert.Equal(new[] { "Copernicus", "Tycho" }, Column(list, "Name"));
 				Assert.Equal(new[] { "Bright, rayed", "Young" }, Column(list, "Note"));
+				string[][] columns = { Column(list, "Name"), Column(list, "Size"), Column(list, "Note") };
+				// a row with fewer cells than columns is saved with empty cells
+				list.AddRow("Kepler", "32");
 				list.SaveCSV(saved, ',', true);
-				return new[] { Column(list, "Name"), Column(list, "Size"), Column(list, "Note") };
+				return columns.Select((column, index) => column.Concat(new[] { new[] { "Kepler", "32", "" }[index] }).ToArray()).ToArray();
 			});
-			Assert.Equal(new[] { "Name,Size,Note", "Copernicus,93,\"Bright, rayed\"", "Tycho,85,Young" }, File.ReadAllLines(saved));
+			Assert.Equal(new[] { "Name,Size,Note", "Copernicus,93,\"Bright, rayed\"", "Tycho,85,Young", "Kepler,32," }, File.ReadAllLines(saved));
 			Assert.Equal(loaded, With(list => {
 				list.LoadCSV(saved, ',', true, true);
 				return new[] { Column(list, "Name"), Column(list, "Size"), Column(list, "Note") };
@@ -102,10 +106,8 @@ public class ListViewTests
 	{
 		With(list => {
 			Moons(list);
-			Func<int, string[]> click = column => {
-				typeof(Inner).GetMethod("OnColumnClick", TsukiApp.Any).Invoke(Inside(list), new object[] { new ColumnClickEventArgs(column) });
-				return Column(list, "Name");
-			};
+			Action<int> header = column => typeof(Inner).GetMethod("OnColumnClick", TsukiApp.Any).Invoke(Inside(list), new object[] { new ColumnClickEventArgs(column) });
+			Func<int, string[]> click = column => { header(column); return Column(list, "Name"); };
 			// ascending order of each column, by date, by number, by text
 			string[][] ascending = {
 				new[] { "Tycho", "Apollo", "Plato", "Copernicus" },
@@ -121,6 +123,14 @@ public class ListViewTests
 			Assert.Equal(new[] { "01/15/2024", "10" }, new[] { list.Cellget("Date", 3), list.Cellget("Size", 3) });
 			list.TableSort("Name ASC");
 			Assert.Equal(ascending[2], Column(list, "Name"));
+
+			// the selected row is followed, and a row with no cell in that column sorts as empty
+			list.SelectRow(3);
+			Assert.Equal(new[] { "Tycho", "Apollo", "Copernicus", "Plato" }, click(1));
+			Assert.Equal("Tycho", list.Cellget("Name", list.SelectedRow));
+			list.AddRow("06/30/2024", "7");
+			header(2);
+			Assert.Equal(new[] { "12/25/2023", "02/10/2024", "03/01/2024", "01/15/2024", "06/30/2024" }, Column(list, "Date"));
 		});
 	}
 

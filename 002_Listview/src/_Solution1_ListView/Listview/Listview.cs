@@ -41,9 +41,9 @@ namespace ListView
 				{
 					int num = 0;
 					SortWrapper sortWrapper = (SortWrapper)x;
-					string text = sortWrapper.sortItem.SubItems[sortWrapper.sortColumn].Text;
+					string text = sortWrapper.Text;
 					SortWrapper sortWrapper2 = (SortWrapper)y;
-					string text2 = sortWrapper2.sortItem.SubItems[sortWrapper2.sortColumn].Text;
+					string text2 = sortWrapper2.Text;
 					double d;
 					double d2;
 					if (Information.IsDate(text) && Information.IsDate(text2))
@@ -86,7 +86,7 @@ namespace ListView
 			{
 				get
 				{
-					return this.sortItem.SubItems[this.sortColumn].Text;
+					return this.sortColumn < this.sortItem.SubItems.Count ? this.sortItem.SubItems[this.sortColumn].Text : "";
 				}
 			}
 
@@ -420,8 +420,14 @@ namespace ListView
 							}
 							else
 							{
-								cells[cellIndex] = Strings.Replace(array[fieldIndex] + Conversions.ToString(Separator) + array[fieldIndex + 1], Conversions.ToString(c), "", 1, -1, CompareMethod.Binary);
-								fieldIndex++;
+								// a quoted field goes on past each separator until its quotes are closed
+								cells[cellIndex] = array[fieldIndex];
+								while (cells[cellIndex].Split(c).Length % 2 == 0 && fieldIndex < Information.UBound(array, 1))
+								{
+									fieldIndex++;
+									cells[cellIndex] = cells[cellIndex] + Conversions.ToString(Separator) + array[fieldIndex];
+								}
+								cells[cellIndex] = Strings.Replace(cells[cellIndex], Conversions.ToString(c), "", 1, -1, CompareMethod.Binary);
 							}
 							cellIndex++;
 							fieldIndex++;
@@ -493,7 +499,7 @@ namespace ListView
 						int num2 = colCount - 1;
 						for (int i = 0; i <= num2; i++)
 						{
-							stringBuilder.Append(this.Word(listViewItem.SubItems[i].Text, problemChars, sep));
+							stringBuilder.Append(this.Word(i < listViewItem.SubItems.Count ? listViewItem.SubItems[i].Text : "", problemChars, sep));
 						}
 						stringBuilder[stringBuilder.Length - 1] = '\r';
 						stringBuilder.Append('\n');
@@ -587,7 +593,7 @@ namespace ListView
 		private int ColNumber(string ColName)
 		{
 			int num = 0;
-			int result = 0;
+			int result = -1;
 			checked
 			{
 				int num2 = this.LV.Columns.Count - 1;
@@ -804,7 +810,7 @@ namespace ListView
 			});
 			string text = array[0];
 			bool ascending;
-			if (Operators.CompareString(array[1], "ASC", false) == 0)
+			if (array.Length < 2 || Operators.CompareString(array[1], "ASC", false) == 0)
 			{
 				ascending = true;
 			}
@@ -894,6 +900,7 @@ namespace ListView
 				return;
 			}
 			int count = this.LV.Items.Count;
+			ListViewItem rowItem = RowNr < count ? this.LV.Items[RowNr] : null;
 			this.CursorBusy(true);
 			this.LV.BeginUpdate();
 			ArrayList arrayList = new ArrayList();
@@ -917,9 +924,9 @@ namespace ListView
 				this.LV.EndUpdate();
 				this.ZeileEinfarben();
 				this.CursorBusy(false);
-				if (RowNr > 0)
+				if (rowItem != null)
 				{
-					this.selecteditem = RowNr;
+					this.selecteditem = rowItem.Index;
 				}
 				else
 				{
