@@ -11,7 +11,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_app_start() {
-			string loc000004=""; double loc000005; double loc000006; System.Drawing.Color loc000007; string loc000008;
+			string var__main_i=""; double var__main_to; double var__main_k; System.Drawing.Color var__main_color; string result;
 			try {
 				htControls.Remove((object)"__main_reg");
 				__main_reg = new Registry.Registry();
@@ -60,22 +60,22 @@ namespace Telnorel {
 				if(!CEnhancedObject.htShemotAzamim.Contains((object)__main_bin)) {
 					CEnhancedObject.htShemotAzamim.Add((object)__main_bin, (object)"__main_bin");
 				}
-				loc000004 = "0";
-				loc000005 = 5f;
-				loc000006 = double.Parse(loc000004, (System.IFormatProvider)cul);
-				while(loc000006 <= loc000005) {
+				var__main_i = "0";
+				var__main_to = 5f;
+				var__main_k = double.Parse(var__main_i, (System.IFormatProvider)cul);
+				while(var__main_k <= var__main_to) {
 					__main_ilicons.Add((object)this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
-					double loc000009 = loc000006 = loc000006 + (float) (double)("1" == "" ? 0d : double.Parse("1", (System.IFormatProvider)cul));
-					loc000004 = loc000009.ToString((System.IFormatProvider)cul);
+					double var__main_next = var__main_k = var__main_k + (float) (double)("1" == "" ? 0d : double.Parse("1", (System.IFormatProvider)cul));
+					var__main_i = var__main_next.ToString((System.IFormatProvider)cul);
 				}
 				if(htStreams.Contains((object)"_main_p1")) {
 					((IStream)htStreams[(object)"_main_p1"]).Close();
 					htStreams.Remove((object)"_main_p1");
 					System.GC.Collect();
 				}
-				loc000007 = System.Drawing.Color.FromArgb(-16777216);
-				transColor = loc000007;
-				foreBrush.Color = loc000007;
+				var__main_color = System.Drawing.Color.FromArgb(-16777216);
+				transColor = var__main_color;
+				foreBrush.Color = var__main_color;
 				__main_frmmoon.ForeLayer = bool.Parse("true".ToLower(cul));
 				__main_loadinifile();
 				if(cPPC=="true") {
@@ -129,7 +129,7 @@ namespace Telnorel {
 				if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"tsuki.ini")).ToString((System.IFormatProvider)cul).ToLower(cul)=="false") {
 					__main_frmgmlocation.show();
 				}
-				loc000008 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				if(htStreams.Contains((object)"_main_p1")) {
@@ -137,15 +137,15 @@ namespace Telnorel {
 					htStreams.Remove((object)"_main_p1");
 				}
 				ShowError(__exception__, "__main_app_start");
-				loc000008 = "";
+				result = "";
 			}
-			return loc000008;
+			return result;
 		}
 		private string __main_mnums_click() {
-			string loc000004 = "";
+			string var__main_url = "";
 			try {
-				loc000004 = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-s&date=0";
-				__main_downloadfile("ms.gif", loc000004, " The Moon from The Sun", "Courtesy www.fourmilab.ch");
+				var__main_url = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-s&date=0";
+				__main_downloadfile("ms.gif", var__main_url, " The Moon from The Sun", "Courtesy www.fourmilab.ch");
 				return "";
 			}
 			catch(System.Exception __exception__) {
@@ -164,19 +164,19 @@ namespace Telnorel {
 			}
 		}
 		private string __main_downloadfile(string var__main_localfile, string var__main_url, string var__main_tit, string var__main_copy) {
-			string loc000004 = "";
-			int loc000005 = 0;
-			string loc000006;
+			string var__main_count = "";
+			int currentErrMode_main_downloadfile = 0;
+			string result;
 			try {
-				bool loc000007 = false;
+				bool atErrorHandler = false;
 				if(err__main_downloadfile > 0) {
-					loc000004 = localVars[(int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))];
+					var__main_count = localVars[(int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))];
 					if(err__main_downloadfile == 1) {
 						err__main_downloadfile = 0;
-						loc000007 = true;
+						atErrorHandler = true;
 					}
 				}
-				if(loc000007) {
+				if(atErrorHandler) {
 					if(htStreams.Contains((object)"_main_c1")) {
 						((IStream)htStreams[(object)"_main_c1"]).Close();
 						htStreams.Remove((object)"_main_c1");
@@ -186,11 +186,11 @@ namespace Telnorel {
 					}
 					System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
 					((int)System.Windows.Forms.MessageBox.Show("Connection error or Device is offline.", " Online Data", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString((System.IFormatProvider)cul);
-					loc000006 = "";
+					result = "";
 				}
 				else {
 					__main_frmmoon.Refresh();
-					loc000005 = (int)("1" == "" ? 0d : double.Parse("1", (System.IFormatProvider)cul));
+					currentErrMode_main_downloadfile = (int)("1" == "" ? 0d : double.Parse("1", (System.IFormatProvider)cul));
 					htControls.Remove((object)"__main_response");
 					__main_response = new HTTP.WebResponse();
 					htControls.Add((object)"__main_response", (object)__main_response);
@@ -220,10 +220,10 @@ namespace Telnorel {
 						CEnhancedObject.htShemotAzamim.Add((object)__main_writer, (object)"__main_writer");
 					}
 					var__main_buffer = new byte[4096];
-					loc000004 = __main_reader.ReadBytes((byte[])var__main_buffer, 4096).ToString((System.IFormatProvider)cul);
-					while((loc000004 == "" ? 0d : double.Parse(loc000004, (System.IFormatProvider)cul)) > (float) (double)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))) {
-						__main_writer.WriteBytes((byte[])var__main_buffer, (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)), (int)(loc000004 == "" ? 0d : double.Parse(loc000004, (System.IFormatProvider)cul)));
-						loc000004 = __main_reader.ReadBytes((byte[])var__main_buffer, 4096).ToString((System.IFormatProvider)cul);
+					var__main_count = __main_reader.ReadBytes((byte[])var__main_buffer, 4096).ToString((System.IFormatProvider)cul);
+					while((var__main_count == "" ? 0d : double.Parse(var__main_count, (System.IFormatProvider)cul)) > (float) (double)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))) {
+						__main_writer.WriteBytes((byte[])var__main_buffer, (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)), (int)(var__main_count == "" ? 0d : double.Parse(var__main_count, (System.IFormatProvider)cul)));
+						var__main_count = __main_reader.ReadBytes((byte[])var__main_buffer, 4096).ToString((System.IFormatProvider)cul);
 					}
 					if(htStreams.Contains((object)"_main_c1")) {
 						((IStream)htStreams[(object)"_main_c1"]).Close();
@@ -235,33 +235,33 @@ namespace Telnorel {
 					__main_labhtml.Text = var__main_tit;
 					__main_frmhtml.drawString(__main_frmhtml.graphics, var__main_copy, (float) (double)("8" == "" ? 0d : double.Parse("8", (System.IFormatProvider)cul)), (int)("3" == "" ? 0d : double.Parse("3", (System.IFormatProvider)cul)), (int)("253" == "" ? 0d : double.Parse("253", (System.IFormatProvider)cul)), (int)("400" == "" ? 0d : double.Parse("400", (System.IFormatProvider)cul)), (int)("400" == "" ? 0d : double.Parse("400", (System.IFormatProvider)cul)), System.Drawing.Color.FromArgb(-1));
 					System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
-					loc000006 = "";
+					result = "";
 				}
 			}
 			catch(System.Exception __exception__) {
-				if(loc000005 > (float) (double)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))) {
+				if(currentErrMode_main_downloadfile > (float) (double)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))) {
 					lastError = __exception__;
-					err__main_downloadfile = loc000005;
-					localVars = new string[] {loc000004};
-					loc000006 = __main_downloadfile(var__main_localfile, var__main_url, var__main_tit, var__main_copy);
+					err__main_downloadfile = currentErrMode_main_downloadfile;
+					localVars = new string[] {var__main_count};
+					result = __main_downloadfile(var__main_localfile, var__main_url, var__main_tit, var__main_copy);
 				}
 				else {
 					ShowError(__exception__, "__main_downloadfile");
-					loc000006 = "";
+					result = "";
 				}
 			}
-			return loc000006;
+			return result;
 		}
 		private string __main_mnumapsphoto_click() {
-			string loc000004 = "";
+			string var__main_mapicon = "";
 			try {
 				__main_mnumapschart.Checked = bool.Parse("false".ToLower(cul));
 				__main_mnumapsphoto.Checked = bool.Parse("true".ToLower(cul));
 				var__main_mapn = "1";
 				((string [])var__main_loc)[(int)("12" == "" ? 0d : double.Parse("12", (System.IFormatProvider)cul))] = var__main_mapn;
 				var__main_grid = "false";
-				loc000004 = ((string [, ])var__main_map)[(int)(var__main_mapn == "" ? 0d : double.Parse(var__main_mapn, (System.IFormatProvider)cul)), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))];
-				__main_frmmoon.drawImage(__main_frmmoon.graphics, this.Other.GetBitmapFromString(__main_ilicons[(int)(string.IsNullOrEmpty(loc000004) ? 0d : double.Parse(loc000004, (System.IFormatProvider)cul))]), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)));
+				var__main_mapicon = ((string [, ])var__main_map)[(int)(var__main_mapn == "" ? 0d : double.Parse(var__main_mapn, (System.IFormatProvider)cul)), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))];
+				__main_frmmoon.drawImage(__main_frmmoon.graphics, this.Other.GetBitmapFromString(__main_ilicons[(int)(string.IsNullOrEmpty(var__main_mapicon) ? 0d : double.Parse(var__main_mapicon, (System.IFormatProvider)cul))]), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)), (int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul)));
 				return "";
 			}
 			catch(System.Exception __exception__) {
@@ -270,7 +270,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_computelocation() {
-			string loc000004;
+			string result;
 			try {
 				var__main_gl = ((((double)(double)__main_numlondeg.Value + (double)(double)__main_numlonmin.Value / ("60" == "" ? 0d : double.Parse("60", (System.IFormatProvider)cul)) + (double)(double)__main_numlonsec.Value / ("3600" == "" ? 0d : double.Parse("3600", (System.IFormatProvider)cul))) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, (System.IFormatProvider)cul)))).ToString((System.IFormatProvider)cul);
 				if(__main_cmbgmew.SelectedIndex.ToString((System.IFormatProvider)cul)=="1") {
@@ -283,13 +283,13 @@ namespace Telnorel {
 				var__main_zt = __main_txtzt.Text;
 				var__main_sv = __main_numsv.Value.ToString((System.IFormatProvider)cul);
 				var__main_deltat = (((var__main_zt == "" ? 0d : double.Parse(var__main_zt, (System.IFormatProvider)cul)) + (var__main_sv == "" ? 0d : double.Parse(var__main_sv, (System.IFormatProvider)cul))) / ("24" == "" ? 0d : double.Parse("24", (System.IFormatProvider)cul))).ToString((System.IFormatProvider)cul);
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_computelocation");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_mnumoonnoon_click() {
 			try {
@@ -333,42 +333,42 @@ namespace Telnorel {
 			}
 		}
 		private string __main_mnuel_click() {
-			string loc000004 = ""; string loc000005;
+			string var__main_url = ""; string result;
 			try {
-				loc000004 = "http://www.fourmilab.ch/cgi-bin/Earth?img=learth.evif&imgsize=240&dynimg=y&opt=-l&lat="+""+((var__main_gb == "" ? 0d : double.Parse(var__main_gb, (System.IFormatProvider)cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, (System.IFormatProvider)cul))).ToString((System.IFormatProvider)cul)+""+"&ns=&lon="+""+((var__main_gl == "" ? 0d : double.Parse(var__main_gl, (System.IFormatProvider)cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, (System.IFormatProvider)cul))).ToString((System.IFormatProvider)cul)+""+"&ew=";
-				__main_downloadfile("el.gif", loc000004, " View on Local Coordinates", "Courtesy www.fourmilab.ch");
-				loc000005 = "";
+				var__main_url = "http://www.fourmilab.ch/cgi-bin/Earth?img=learth.evif&imgsize=240&dynimg=y&opt=-l&lat="+""+((var__main_gb == "" ? 0d : double.Parse(var__main_gb, (System.IFormatProvider)cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, (System.IFormatProvider)cul))).ToString((System.IFormatProvider)cul)+""+"&ns=&lon="+""+((var__main_gl == "" ? 0d : double.Parse(var__main_gl, (System.IFormatProvider)cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, (System.IFormatProvider)cul))).ToString((System.IFormatProvider)cul)+""+"&ew=";
+				__main_downloadfile("el.gif", var__main_url, " View on Local Coordinates", "Courtesy www.fourmilab.ch");
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_mnuel_click");
-				loc000005 = "";
+				result = "";
 			}
-			return loc000005;
+			return result;
 		}
 		private string __main_buttphoto_click() {
-			string loc000004;
+			string result;
 			try {
 				__main_showcloseup(var__main_closeup, __main_cmbf.SelectedIndex.ToString((System.IFormatProvider)cul));
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_buttphoto_click");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_buttphnodata_click() {
-			string loc000004;
+			string result;
 			try {
 				var__main_nodata = (!(var__main_nodata.ToLower(cul)=="true")).ToString((System.IFormatProvider)cul).ToLower(cul);
 				__main_animatephases();
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_buttphnodata_click");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_mnumoonmidnight_click() {
 			try {
@@ -385,19 +385,19 @@ namespace Telnorel {
 			}
 		}
 		private string __main_imgbuttfilter_click() {
-			string loc000004;
+			string result;
 			try {
 				if(var__main_sorted.ToLower(cul)=="true") {
 					__main_cmbf_selectionchanged(__main_cmbf.SelectedIndex.ToString((System.IFormatProvider)cul), __main_cmbf.Items[(int)(double)__main_cmbf.SelectedIndex].ToString());
 					__main_imgbuttfilter.Visible = bool.Parse("false".ToLower(cul));
 				}
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_imgbuttfilter_click");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_mnugmearth_click() {
 			try {
@@ -426,7 +426,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_frmgmlocation_close() {
-			string loc000004;
+			string result;
 			try {
 				((string [])var__main_loc)[(int)("0" == "" ? 0d : double.Parse("0", (System.IFormatProvider)cul))] = __main_cmbgmew.SelectedIndex.ToString((System.IFormatProvider)cul);
 				((string [])var__main_loc)[(int)("1" == "" ? 0d : double.Parse("1", (System.IFormatProvider)cul))] = __main_numlondeg.Value.ToString((System.IFormatProvider)cul);
@@ -440,13 +440,13 @@ namespace Telnorel {
 				((string [])var__main_loc)[(int)("9" == "" ? 0d : double.Parse("9", (System.IFormatProvider)cul))] = __main_numsv.Value.ToString((System.IFormatProvider)cul);
 				((string [])var__main_loc)[(int)("10" == "" ? 0d : double.Parse("10", (System.IFormatProvider)cul))] = __main_chksplash.Checked.ToString((System.IFormatProvider)cul).ToLower(cul);
 				__main_computelocation();
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_frmgmlocation_close");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_removetablefilter() {
 			try {
@@ -477,29 +477,29 @@ namespace Telnorel {
 			}
 		}
 		private string __main_buttlibprev_click() {
-			string loc000004;
+			string result;
 			try {
 				var__main_lib = (((var__main_lib == "" ? 0d : double.Parse(var__main_lib, (System.IFormatProvider)cul)) + __main_illib.Count - 1d) % __main_illib.Count).ToString((System.IFormatProvider)cul);
 				__main_showlibrationscene();
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_buttlibprev_click");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_mnuupdateephem_click() {
-			string loc000004;
+			string result;
 			try {
 				__main_moonephem(System.DateTime.Now.Ticks.ToString((System.IFormatProvider)cul), var__main_topo);
-				loc000004 = "";
+				result = "";
 			}
 			catch(System.Exception __exception__) {
 				ShowError(__exception__, "__main_mnuupdateephem_click");
-				loc000004 = "";
+				result = "";
 			}
-			return loc000004;
+			return result;
 		}
 		private string __main_frmlibration_close() {
 			try {

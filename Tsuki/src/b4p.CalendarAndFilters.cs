@@ -10,9 +10,6 @@ namespace Telnorel
         {
             string result = "";
             string var_fmt = "";
-            string var_day = "";
-            string var_kf = "";
-            string var_lon = "";
             string var_start = "";
             try
             {
@@ -33,9 +30,9 @@ namespace Telnorel
                     __main_moonlongitude();
                     (((string[])var__main_data))[0] = __main_jddatetime((((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) + (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul)))).ToString(cul), "0");
                     (((string[])var__main_data))[1] = (var_fmt = "N1".ToLower(cul))[0] == 'd' ? ((int)(var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul))).ToString(var_fmt, cul) : (var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul)).ToString(var_fmt, cul);
-                    (((string[])var__main_data))[2] = (var_day = "N1".ToLower(cul))[0] == 'd' ? ((int)(var__main_ph_moon == "" ? 0 : double.Parse(var__main_ph_moon, cul))).ToString(var_day, cul) : (var__main_ph_moon == "" ? 0 : double.Parse(var__main_ph_moon, cul)).ToString(var_day, cul);
-                    (((string[])var__main_data))[3] = (var_kf = "N1".ToLower(cul))[0] == 'd' ? ((int)((var__main_kf == "" ? 0 : double.Parse(var__main_kf, cul)) * 100)).ToString(var_kf, cul) : ((var__main_kf == "" ? 0 : double.Parse(var__main_kf, cul)) * 100).ToString(var_kf, cul);
-                    (((string[])var__main_data))[4] = (var_lon = "N1".ToLower(cul))[0] == 'd' ? ((int)(var__main_sd_moon == "" ? 0 : double.Parse(var__main_sd_moon, cul))).ToString(var_lon, cul) : (var__main_sd_moon == "" ? 0 : double.Parse(var__main_sd_moon, cul)).ToString(var_lon, cul);
+                    (((string[])var__main_data))[2] = (var_fmt = "N1".ToLower(cul))[0] == 'd' ? ((int)(var__main_ph_moon == "" ? 0 : double.Parse(var__main_ph_moon, cul))).ToString(var_fmt, cul) : (var__main_ph_moon == "" ? 0 : double.Parse(var__main_ph_moon, cul)).ToString(var_fmt, cul);
+                    (((string[])var__main_data))[3] = (var_fmt = "N1".ToLower(cul))[0] == 'd' ? ((int)((var__main_kf == "" ? 0 : double.Parse(var__main_kf, cul)) * 100)).ToString(var_fmt, cul) : ((var__main_kf == "" ? 0 : double.Parse(var__main_kf, cul)) * 100).ToString(var_fmt, cul);
+                    (((string[])var__main_data))[4] = (var_fmt = "N1".ToLower(cul))[0] == 'd' ? ((int)(var__main_sd_moon == "" ? 0 : double.Parse(var__main_sd_moon, cul))).ToString(var_fmt, cul) : (var__main_sd_moon == "" ? 0 : double.Parse(var__main_sd_moon, cul)).ToString(var_fmt, cul);
                     __main_lv2.AddRow((string[])var__main_data);
                     var_index = double.Parse(var__main_jd, cul) + 1;
                     var__main_jd = var_index.ToString(cul);
@@ -170,14 +167,10 @@ namespace Telnorel
         string __main_filter(string var__main_s, string var__main_l, string var__main_cut)
         {
             string result = "";
-            string var_x = "";
-            string var_s = "";
             string var_name = "";
             string var_i = "";
             try
             {
-                var_s = var__main_s;
-                var_x = var__main_s;
                 var__main_sorted = "true";
                 __main_alx.Clear();
                 __main_aly.Clear();
@@ -189,8 +182,8 @@ namespace Telnorel
                 {
                     var__main_xo = (((double)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, (int)(var_i == "" ? 0 : double.Parse(var_i, cul)), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
                     var__main_yo = (((double)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, (int)(var_i == "" ? 0 : double.Parse(var_i, cul)), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
-                    var__main_xo = ((120 + (var_s == "" ? 0 : double.Parse(var_s, cul)) * System.Math.Sin((var__main_xo == "" ? 0 : double.Parse(var__main_xo, cul))) * System.Math.Cos((var__main_yo == "" ? 0 : double.Parse(var__main_yo, cul))))).ToString(cul);
-                    var__main_yo = ((120 - (var_x == "" ? 0 : double.Parse(var_x, cul)) * System.Math.Sin((var__main_yo == "" ? 0 : double.Parse(var__main_yo, cul))))).ToString(cul);
+                    var__main_xo = ((120 + (var__main_s == "" ? 0 : double.Parse(var__main_s, cul)) * System.Math.Sin((var__main_xo == "" ? 0 : double.Parse(var__main_xo, cul))) * System.Math.Cos((var__main_yo == "" ? 0 : double.Parse(var__main_yo, cul))))).ToString(cul);
+                    var__main_yo = ((120 - (var__main_s == "" ? 0 : double.Parse(var__main_s, cul)) * System.Math.Sin((var__main_yo == "" ? 0 : double.Parse(var__main_yo, cul))))).ToString(cul);
                     __main_alx.Add(var__main_xo);
                     __main_aly.Add(var__main_yo);
                     __main_frmmoon.circle(__main_frmmoon.foreGraphics, (int)(var__main_xo == "" ? 0 : double.Parse(var__main_xo, cul)), (int)(var__main_yo == "" ? 0 : double.Parse(var__main_yo, cul)), 2, Color.FromArgb(-23040), true);

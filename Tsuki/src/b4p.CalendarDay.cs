@@ -10,16 +10,16 @@
 	  public partial class b4p {
 
 		  private string __main_lv2_selectionchanged() {
-			  string var__main_p = "";
-			  string var__main_p2 = "";
+			  string var__main_day = "";
+			  string var__main_ticks = "";
 			  string var__main_fmt = "";
 			  string var__main_result;
 			  try {
 				  __main_showmoonphaseimage(this.__main_lv2.Cellget(global::System.Convert.ToString("Age [d]"),global::System.Convert.ToInt32(this.__main_lv2.SelectedRow)));
 				  this.dateFormat = global::System.Convert.ToString("dd/mm/yyyy".ToLower(cul).Replace(global::System.Convert.ToString("m"),global::System.Convert.ToString("M")));
-				  var__main_p = global::System.Convert.ToString(this.__main_lv2.Cellget(global::System.Convert.ToString("Day"),global::System.Convert.ToInt32(this.__main_lv2.SelectedRow)));
-				  var__main_p2 = global::System.Convert.ToString(this.Other.DateTimeParse(var__main_p,this.dateFormat).ToString((System.IFormatProvider)cul));
-				  __main_juliandate(((var__main_p2 == "" ? 0d : double.Parse(var__main_p2, (System.IFormatProvider)cul)) + (var__main_m_time == "" ? 0d : double.Parse(var__main_m_time, (System.IFormatProvider)cul)) * TimeSpan.TicksPerDay).ToString((System.IFormatProvider)cul));
+				  var__main_day = global::System.Convert.ToString(this.__main_lv2.Cellget(global::System.Convert.ToString("Day"),global::System.Convert.ToInt32(this.__main_lv2.SelectedRow)));
+				  var__main_ticks = global::System.Convert.ToString(this.Other.DateTimeParse(var__main_day,this.dateFormat).ToString((System.IFormatProvider)cul));
+				  __main_juliandate(((var__main_ticks == "" ? 0d : double.Parse(var__main_ticks, (System.IFormatProvider)cul)) + (var__main_m_time == "" ? 0d : double.Parse(var__main_m_time, (System.IFormatProvider)cul)) * TimeSpan.TicksPerDay).ToString((System.IFormatProvider)cul));
 				  __main_sunposition();
 				  __main_moonposition("1");
 				  this.__main_frmmooncalendar.drawString(this.__main_frmmooncalendar.graphics, global::System.Convert.ToString("Altitude"), 8, 5,global::System.Convert.ToInt32(25),global::System.Convert.ToInt32(400),global::System.Convert.ToInt32(400),global::System.Drawing.Color.FromArgb(global::System.Convert.ToInt32(-3750970)));
@@ -35,8 +35,8 @@
 				  var__main_fmt = "N0".ToLower(cul);
 				  this.__main_frmmooncalendar.drawString(this.__main_frmmooncalendar.graphics, (var__main_fmt[0] != 'd' ? (var__main_r_moon == "" ? 0d : double.Parse(var__main_r_moon, (System.IFormatProvider)cul)).ToString(var__main_fmt, (System.IFormatProvider)cul) : ((int)(var__main_r_moon == "" ? 0d : double.Parse(var__main_r_moon, (System.IFormatProvider)cul))).ToString(var__main_fmt, (System.IFormatProvider)cul)) + "km", 9, 5,global::System.Convert.ToInt32(114),global::System.Convert.ToInt32(400),global::System.Convert.ToInt32(400),global::System.Drawing.Color.FromArgb(global::System.Convert.ToInt32(-10496)));
 				  var__main_result = "";
-			  } catch (Exception e124) {
-				  ShowError(e124, "__main_lv2_selectionchanged");
+			  } catch (Exception e) {
+				  ShowError(e, "__main_lv2_selectionchanged");
 				  var__main_result = "";
 			  }
 			  return var__main_result;
@@ -47,8 +47,8 @@
 				  this.__main_frmmooncalendar.line(this.__main_frmmooncalendar.graphics,global::System.Convert.ToInt32(0),global::System.Convert.ToInt32(20),global::System.Convert.ToInt32(240),global::System.Convert.ToInt32(130),global::System.Drawing.Color.FromArgb(global::System.Convert.ToInt32(-16777216)),global::System.Convert.ToBoolean(true),global::System.Convert.ToBoolean(true));
 				  this.__main_frmmooncalendar.drawImage(this.__main_frmmooncalendar.graphics,this.Other.GetBitmapFromString(this.__main_ilphase[(int)Math.Floor(var__main_x == "" ? 0d : double.Parse(var__main_x, (System.IFormatProvider)cul))]),global::System.Convert.ToInt32(120),global::System.Convert.ToInt32(25),global::System.Convert.ToInt32(220),global::System.Convert.ToInt32(125));
 				  return "";
-			  } catch (Exception e126) {
-				  ShowError(e126, "__main_showmoonphaseimage");
+			  } catch (Exception e) {
+				  ShowError(e, "__main_showmoonphaseimage");
 				  return "";
 			  }
 		  }
@@ -57,8 +57,8 @@
 			  try {
 				  this.__main_hard.ShowTodayScreen();
 				  return "";
-			  } catch (Exception e128) {
-				  ShowError(e128, "__main_mnuminimize_click");
+			  } catch (Exception e) {
+				  ShowError(e, "__main_mnuminimize_click");
 				  return "";
 			  }
 		  }
@@ -70,8 +70,8 @@
 				  this.__main_frmenlarge.line(this.__main_frmenlarge.graphics,global::System.Convert.ToInt32(120),global::System.Convert.ToInt32(100),global::System.Convert.ToInt32(120),global::System.Convert.ToInt32(115),global::System.Drawing.Color.White,global::System.Convert.ToBoolean(false),global::System.Convert.ToBoolean(false));
 				  this.__main_frmenlarge.line(this.__main_frmenlarge.graphics,global::System.Convert.ToInt32(120),global::System.Convert.ToInt32(125),global::System.Convert.ToInt32(120),global::System.Convert.ToInt32(140),global::System.Drawing.Color.White,global::System.Convert.ToBoolean(false),global::System.Convert.ToBoolean(false));
 				  return "";
-			  } catch (Exception e129) {
-				  ShowError(e129, "__main_drawcrosshairs");
+			  } catch (Exception e) {
+				  ShowError(e, "__main_drawcrosshairs");
 				  return "";
 			  }
 		  }
@@ -88,8 +88,8 @@
 				  this.var__main_raz = global::System.Convert.ToString(__main_atnq(var__main_y, var__main_x));
 				  this.var__main_dez = global::System.Convert.ToString(Math.Atan((var__main_z == "" ? 0d : double.Parse(var__main_z, (System.IFormatProvider)cul)) / Math.Sqrt((var__main_x == "" ? 0d : double.Parse(var__main_x, (System.IFormatProvider)cul)) * (var__main_x == "" ? 0d : double.Parse(var__main_x, (System.IFormatProvider)cul)) + (var__main_y == "" ? 0d : double.Parse(var__main_y, (System.IFormatProvider)cul)) * (var__main_y == "" ? 0d : double.Parse(var__main_y, (System.IFormatProvider)cul)))).ToString((System.IFormatProvider)cul));
 				  var__main_result = "";
-			  } catch (Exception e131) {
-				  ShowError(e131, "__main_ecliptic2equator");
+			  } catch (Exception e) {
+				  ShowError(e, "__main_ecliptic2equator");
 				  var__main_result = "";
 			  }
 			  return var__main_result;

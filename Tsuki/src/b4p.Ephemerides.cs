@@ -13,20 +13,20 @@ namespace Telnorel
             {
 
                 var var__main_h = "";
-                var var__main_mm = "";
                 var var__main_m = "";
-                var var__main_dd = "";
+                var var__main_result = "";
+                var var__main_fmt = "";
 
                 //Extract Hours
                 var__main_h = (Math.Floor(var__main_x == "" ? 0d : double.Parse(var__main_x, cul))).ToString(cul);
 
                 //Extract part of hours and convert to minutes
-                var__main_mm = ((((var__main_x == "" ? 0d : double.Parse(var__main_x, cul))) - (var__main_h == "" ? 0d : double.Parse(var__main_h, cul))) * 60).ToString(cul);
+                var__main_m = ((((var__main_x == "" ? 0d : double.Parse(var__main_x, cul))) - (var__main_h == "" ? 0d : double.Parse(var__main_h, cul))) * 60).ToString(cul);
 
 
-                var__main_dd = "D2".ToLower(cul);
-                var__main_m = (var__main_dd[0] == 'd' ? ((int)(var__main_h == "" ? 0d : double.Parse(var__main_h, cul))).ToString(var__main_dd, cul) : (var__main_h == "" ? 0d : double.Parse(var__main_h, cul)).ToString(var__main_dd, cul)) + ":" + (var__main_dd[0] == 'd' ? ((int)Math.Floor(var__main_mm == "" ? 0d : double.Parse(var__main_mm, cul))).ToString(var__main_dd, cul) : Math.Floor(var__main_mm == "" ? 0d : double.Parse(var__main_mm, cul)).ToString(var__main_dd, cul));
-                return var__main_m;
+                var__main_fmt = "D2".ToLower(cul);
+                var__main_result = (var__main_fmt[0] == 'd' ? ((int)(var__main_h == "" ? 0d : double.Parse(var__main_h, cul))).ToString(var__main_fmt, cul) : (var__main_h == "" ? 0d : double.Parse(var__main_h, cul)).ToString(var__main_fmt, cul)) + ":" + (var__main_fmt[0] == 'd' ? ((int)Math.Floor(var__main_m == "" ? 0d : double.Parse(var__main_m, cul))).ToString(var__main_fmt, cul) : Math.Floor(var__main_m == "" ? 0d : double.Parse(var__main_m, cul)).ToString(var__main_fmt, cul));
+                return var__main_result;
             }
 
             catch (Exception e)
@@ -386,44 +386,44 @@ namespace Telnorel
             try
             {
 
-                var var__main_k = "";
-                var var__main_t = "";
-                var var__main_b = "";
-                for (var__main_b = "30";
-                        (var__main_b == "" ? 0d : double.Parse(var__main_b, cul)) <= ((210));
-                        var__main_b = (((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))) + ((30))).ToString(cul))
+                var var__main_x = "";
+                var var__main_charcode = "";
+                var var__main_pos = "";
+                for (var__main_pos = "30";
+                        (var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul)) <= ((210));
+                        var__main_pos = (((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))) + ((30))).ToString(cul))
                 {
-                    __main_frmmoon.line(__main_frmmoon.graphics, 0, (int)((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))), 240, (int)((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))), Color.FromArgb((-16777216)), false, false);
+                    __main_frmmoon.line(__main_frmmoon.graphics, 0, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 240, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), Color.FromArgb((-16777216)), false, false);
                 }
-                var__main_t = "65";
-                for (var__main_b = "2";
-                        (var__main_b == "" ? 0d : double.Parse(var__main_b, cul)) <= ((212));
-                        var__main_b = (((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))) + ((30))).ToString(cul))
+                var__main_charcode = "65";
+                for (var__main_pos = "2";
+                        (var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul)) <= ((212));
+                        var__main_pos = (((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))) + ((30))).ToString(cul))
                 {
-                    if (LCompareEqual(var__main_t, "65"))
+                    if (LCompareEqual(var__main_charcode, "65"))
                     {
-                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_t == "" ? 0d : double.Parse(var__main_t, cul)))).ToString(cul) + "1", (double)((8)), 2, (int)((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))), 400, 400, Color.FromArgb((-1)));    
+                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul) + "1", (double)((8)), 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
                     }
                     
                     else
                     {
-                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_t == "" ? 0d : double.Parse(var__main_t, cul)))).ToString(cul), (double)((8)), 2, (int)((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))), 400, 400, Color.FromArgb((-1)));    
+                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), (double)((8)), 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
                     }
-                    var__main_t = (((var__main_t == "" ? 0d : double.Parse(var__main_t, cul))) + ((1))).ToString(cul);
+                    var__main_charcode = (((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul))) + ((1))).ToString(cul);
                 }
-                for (var__main_k = "40";
-                        (var__main_k == "" ? 0d : double.Parse(var__main_k, cul)) <= ((200));
-                        var__main_k = (((var__main_k == "" ? 0d : double.Parse(var__main_k, cul))) + ((40))).ToString(cul))
+                for (var__main_x = "40";
+                        (var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) <= ((200));
+                        var__main_x = (((var__main_x == "" ? 0d : double.Parse(var__main_x, cul))) + ((40))).ToString(cul))
                 {
-                    __main_frmmoon.line(__main_frmmoon.graphics, (int)((var__main_k == "" ? 0d : double.Parse(var__main_k, cul))), 0, (int)((var__main_k == "" ? 0d : double.Parse(var__main_k, cul))), 240, Color.FromArgb((-16777216)), false, false);
+                    __main_frmmoon.line(__main_frmmoon.graphics, (int)((var__main_x == "" ? 0d : double.Parse(var__main_x, cul))), 0, (int)((var__main_x == "" ? 0d : double.Parse(var__main_x, cul))), 240, Color.FromArgb((-16777216)), false, false);
                 }
-                var__main_t = "50";
-                for (var__main_b = "44";
-                        (var__main_b == "" ? 0d : double.Parse(var__main_b, cul)) <= ((214));
-                        var__main_b = (((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))) + ((40))).ToString(cul))
+                var__main_charcode = "50";
+                for (var__main_pos = "44";
+                        (var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul)) <= ((214));
+                        var__main_pos = (((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))) + ((40))).ToString(cul))
                 {
-                    __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_t == "" ? 0d : double.Parse(var__main_t, cul)))).ToString(cul), (double)((8)), (int)((var__main_b == "" ? 0d : double.Parse(var__main_b, cul))), 2, 400, 400, Color.FromArgb((-1)));
-                    var__main_t = (((var__main_t == "" ? 0d : double.Parse(var__main_t, cul))) + ((1))).ToString(cul);
+                    __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), (double)((8)), (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 2, 400, 400, Color.FromArgb((-1)));
+                    var__main_charcode = (((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul))) + ((1))).ToString(cul);
                 }
 
 

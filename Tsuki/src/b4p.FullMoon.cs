@@ -1,28 +1,24 @@
 namespace Telnorel {
 public partial class b4p {
 
-private static double NumberOrZero(string value) {
-    return value == "" ? 0d : double.Parse(value, cul);
-}
-
 private static double StoredNumber(double value) {
-    return NumberOrZero(value.ToString(cul));
+    return ParseNumber(value.ToString(cul));
 }
 
 private string __main_vollmond(string var__main_jahr, string var__main_monat, string var__main_tag, string var__main_kw) {
     string result;
     try {
-        double yearFraction = StoredNumber(NumberOrZero(var__main_jahr) + NumberOrZero(var__main_monat) / 13d + NumberOrZero(var__main_tag) / 403d);
+        double yearFraction = StoredNumber(ParseNumber(var__main_jahr) + ParseNumber(var__main_monat) / 13d + ParseNumber(var__main_tag) / 403d);
         double lunation = StoredNumber((yearFraction - 2000d) * 12.3685);
         if (lunation - System.Math.Floor(lunation) > 0.5) {
             lunation = StoredNumber(System.Math.Floor(lunation) + 1d);
         } else {
             lunation = StoredNumber(System.Math.Floor(lunation));
         }
-        double shiftedLunation = StoredNumber(lunation + NumberOrZero(var__main_kw));
+        double shiftedLunation = StoredNumber(lunation + ParseNumber(var__main_kw));
         lunation = StoredNumber(shiftedLunation - 1.5);
         double centuries = StoredNumber(lunation / 1236.85);
-        double rad = NumberOrZero(var__main_rad);
+        double rad = ParseNumber(var__main_rad);
 
         double sunAnomaly = StoredNumber((2.5534 + 29.10535669 * lunation - 2.18e-05 * System.Math.Pow(centuries, 2d) - 1.1e-07 * System.Math.Pow(centuries, 3d)) / rad);
         double moonAnomaly = StoredNumber((201.5643 + 385.816935 * lunation + 0.1017438 * System.Math.Pow(centuries, 2d) + 1.239e-05 * System.Math.Pow(centuries, 3d) - 5.8e-08 * System.Math.Pow(centuries, 4d)) / rad);
@@ -113,16 +109,16 @@ private string __main_frmenlarge_close() {
 private string __main_geocentric2topocentricii(string var__main_rb, string var__main_db, string var__main_rl, string var__main_hg) {
     string result;
     try {
-        string polarRadius = (NumberOrZero(var__main_rad_earth) * 0.996647187).ToString(cul);
-        string distance = (0.9983271 - 0.0016764 * System.Math.Cos(2d * NumberOrZero(var__main_gb)) - 3.5e-06 * System.Math.Cos(4d * NumberOrZero(var__main_gb))).ToString(cul);
-        distance = (1d / NumberOrZero(distance) * NumberOrZero(polarRadius) + NumberOrZero(var__main_hg) / 1000d).ToString(cul);
-        distance = (NumberOrZero(distance) / NumberOrZero(var__main_au)).ToString(cul);
-        string x = (NumberOrZero(var__main_rl) * System.Math.Cos(NumberOrZero(var__main_db)) * System.Math.Cos(NumberOrZero(var__main_rb)) - NumberOrZero(distance) * System.Math.Cos(NumberOrZero(var__main_gb)) * System.Math.Cos(NumberOrZero(var__main_sl))).ToString(cul);
-        string y = (NumberOrZero(var__main_rl) * System.Math.Cos(NumberOrZero(var__main_db)) * System.Math.Sin(NumberOrZero(var__main_rb)) - NumberOrZero(distance) * System.Math.Cos(NumberOrZero(var__main_gb)) * System.Math.Sin(NumberOrZero(var__main_sl))).ToString(cul);
-        string z = (NumberOrZero(var__main_rl) * System.Math.Sin(NumberOrZero(var__main_db)) - NumberOrZero(distance) * System.Math.Sin(NumberOrZero(var__main_gb))).ToString(cul);
-        double xValue = NumberOrZero(x);
-        double yValue = NumberOrZero(y);
-        double zValue = NumberOrZero(z);
+        string polarRadius = (ParseNumber(var__main_rad_earth) * 0.996647187).ToString(cul);
+        string distance = (0.9983271 - 0.0016764 * System.Math.Cos(2d * ParseNumber(var__main_gb)) - 3.5e-06 * System.Math.Cos(4d * ParseNumber(var__main_gb))).ToString(cul);
+        distance = (1d / ParseNumber(distance) * ParseNumber(polarRadius) + ParseNumber(var__main_hg) / 1000d).ToString(cul);
+        distance = (ParseNumber(distance) / ParseNumber(var__main_au)).ToString(cul);
+        string x = (ParseNumber(var__main_rl) * System.Math.Cos(ParseNumber(var__main_db)) * System.Math.Cos(ParseNumber(var__main_rb)) - ParseNumber(distance) * System.Math.Cos(ParseNumber(var__main_gb)) * System.Math.Cos(ParseNumber(var__main_sl))).ToString(cul);
+        string y = (ParseNumber(var__main_rl) * System.Math.Cos(ParseNumber(var__main_db)) * System.Math.Sin(ParseNumber(var__main_rb)) - ParseNumber(distance) * System.Math.Cos(ParseNumber(var__main_gb)) * System.Math.Sin(ParseNumber(var__main_sl))).ToString(cul);
+        string z = (ParseNumber(var__main_rl) * System.Math.Sin(ParseNumber(var__main_db)) - ParseNumber(distance) * System.Math.Sin(ParseNumber(var__main_gb))).ToString(cul);
+        double xValue = ParseNumber(x);
+        double yValue = ParseNumber(y);
+        double zValue = ParseNumber(z);
         var__main_drb = __main_atnq(y, x);
         var__main_dde = System.Math.Atan(zValue / System.Math.Sqrt(xValue * xValue + yValue * yValue)).ToString(cul);
         var__main_dre = System.Math.Sqrt(xValue * xValue + yValue * yValue + zValue * zValue).ToString(cul);

@@ -99,7 +99,7 @@ namespace Telnorel
         {
             string var__main_xx = "";
             string var__main_yy = "";
-            string var__main_z = "";
+            string var__main_details = "";
             string var__i = "";
             try
             {
@@ -260,18 +260,18 @@ namespace Telnorel
                             {
                                 if ((double.Parse(__main_aly[((int)(var__i_Value))].ToString(), cul) < ((var__main_y == "" ? 0d : double.Parse(var__main_y, cul)) + 5.0)))
                                 {
-                                    var__main_z = (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, ((int)(var__i_Value)), true))) + "\r\n");
-                                    var__main_z = (var__main_z + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, ((int)(var__i_Value)), true))) + "\r\n"));
-                                    var__main_z = (var__main_z + ("Size: " + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[3].MappingName, ((int)(var__i_Value)), true))) + " km\r\n")));
-                                    var__main_z = (var__main_z + ("Longitude: " + (__main_modlon(((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, ((int)(var__i_Value)), true)))) + ('\u00B0'.ToString(cul) + "\r\n"))));
-                                    var__main_z = (var__main_z + ("Latitude: " + (__main_modlat(((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, ((int)(var__i_Value)), true)))) + '\u00B0'.ToString(cul))));
+                                    var__main_details = (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, ((int)(var__i_Value)), true))) + "\r\n");
+                                    var__main_details = (var__main_details + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, ((int)(var__i_Value)), true))) + "\r\n"));
+                                    var__main_details = (var__main_details + ("Size: " + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[3].MappingName, ((int)(var__i_Value)), true))) + " km\r\n")));
+                                    var__main_details = (var__main_details + ("Longitude: " + (__main_modlon(((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, ((int)(var__i_Value)), true)))) + ('\u00B0'.ToString(cul) + "\r\n"))));
+                                    var__main_details = (var__main_details + ("Latitude: " + (__main_modlat(((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, ((int)(var__i_Value)), true)))) + '\u00B0'.ToString(cul))));
                                     if ((File.Exists(Path.Combine(b4pdir, ("features/" + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, ((int)(var__i_Value)), true))) + ".jpg")))).ToString(cul).ToLower(cul).ToLower(cul) == "true"))
                                     {
                                         __main_showcloseup(("features/" + (((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, ((int)(var__i_Value)), true))) + ".jpg")), var__i);
                                     }
                                     else
                                     {
-                                        ((int)(MessageBox.Show(var__main_z, " Feature Details", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
+                                        ((int)(MessageBox.Show(var__main_details, " Feature Details", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
                                     }
                                     return "";
                                 }
@@ -295,11 +295,11 @@ namespace Telnorel
         
         private string __main_mnuem_click()
         {
-            string var__main_sibur;
+            string var__main_url;
             try
             {
-                var__main_sibur = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=learth.evif&imgsize=240&dynimg=y&opt=-m&date=0";
-                __main_downloadfile("em.gif", var__main_sibur, " Earth from The Moon", "Courtesy www.fourmilab.ch");
+                var__main_url = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=learth.evif&imgsize=240&dynimg=y&opt=-m&date=0";
+                __main_downloadfile("em.gif", var__main_url, " Earth from The Moon", "Courtesy www.fourmilab.ch");
                 return "";
             }
             catch (Exception __e)
@@ -311,19 +311,19 @@ namespace Telnorel
         
         private string __main_degreetimehhmm(string var__main_x)
         {
-            string var__main_hrs_;
-            string var__main_min;
-            string var__main_sec;
-            string var__main_ss;
-            string var__main_r;
+            string var__main_hours;
+            string var__main_m;
+            string var__main_h;
+            string var__main_s;
+            string var__main_fmt;
             try
             {
-                var__main_hrs_ = ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
-                var__main_sec = Math.Floor((var__main_hrs_ == "" ? 0d : double.Parse(var__main_hrs_, cul))).ToString(cul);
-                var__main_min = (((var__main_hrs_ == "" ? 0d : double.Parse(var__main_hrs_, cul)) - (var__main_sec == "" ? 0d : double.Parse(var__main_sec, cul))) * 60.0).ToString(cul);
-                var__main_ss = (((var__main_min == "" ? 0d : double.Parse(var__main_min, cul)) - Math.Floor((var__main_min == "" ? 0d : double.Parse(var__main_min, cul)))) * 60.0).ToString(cul);
-                var__main_r = "N2".ToLower(cul);
-                return (((var__main_r[0] != 'd') ? (var__main_ss == "" ? 0d : double.Parse(var__main_ss, cul)).ToString(var__main_r, cul) : ((int)(var__main_ss == "" ? 0d : double.Parse(var__main_ss, cul))).ToString(var__main_r, cul)) + "s");
+                var__main_hours = ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
+                var__main_h = Math.Floor((var__main_hours == "" ? 0d : double.Parse(var__main_hours, cul))).ToString(cul);
+                var__main_m = (((var__main_hours == "" ? 0d : double.Parse(var__main_hours, cul)) - (var__main_h == "" ? 0d : double.Parse(var__main_h, cul))) * 60.0).ToString(cul);
+                var__main_s = (((var__main_m == "" ? 0d : double.Parse(var__main_m, cul)) - Math.Floor((var__main_m == "" ? 0d : double.Parse(var__main_m, cul)))) * 60.0).ToString(cul);
+                var__main_fmt = "N2".ToLower(cul);
+                return (((var__main_fmt[0] != 'd') ? (var__main_s == "" ? 0d : double.Parse(var__main_s, cul)).ToString(var__main_fmt, cul) : ((int)(var__main_s == "" ? 0d : double.Parse(var__main_s, cul))).ToString(var__main_fmt, cul)) + "s");
             }
             catch (Exception __e)
             {
@@ -593,11 +593,11 @@ namespace Telnorel
         
         private string __main_gps2degrees(string var__main_x)
         {
-            string var__main_sw;
+            string var__main_result;
             string var__main_dd;
             string var__main_m;
             string var__main_s;
-            string var__main_r;
+            string var__main_fmt;
             try
             {
                 var__main_dd = Math.Floor(Math.Abs((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)))).ToString(cul);
@@ -607,14 +607,14 @@ namespace Telnorel
                 {
                     var__main_dd = (0 - (var__main_dd == "" ? 0d : double.Parse(var__main_dd, cul))).ToString(cul);
                 }
-                var__main_r = "D2".ToLower(cul);
-                var__main_sw = (((var__main_r[0] != 'd') ? (var__main_dd == "" ? 0d : double.Parse(var__main_dd, cul)).ToString(var__main_r, cul) : ((int)(var__main_dd == "" ? 0d : double.Parse(var__main_dd, cul))).ToString(var__main_r, cul))
+                var__main_fmt = "D2".ToLower(cul);
+                var__main_result = (((var__main_fmt[0] != 'd') ? (var__main_dd == "" ? 0d : double.Parse(var__main_dd, cul)).ToString(var__main_fmt, cul) : ((int)(var__main_dd == "" ? 0d : double.Parse(var__main_dd, cul))).ToString(var__main_fmt, cul))
                     + '\u00B0'.ToString(cul)
-                    + ((var__main_r[0] != 'd') ? Math.Floor((var__main_m == "" ? 0d : double.Parse(var__main_m, cul))).ToString(var__main_r, cul) : ((int)Math.Floor((var__main_m == "" ? 0d : double.Parse(var__main_m, cul)))).ToString(var__main_r, cul))
+                    + ((var__main_fmt[0] != 'd') ? Math.Floor((var__main_m == "" ? 0d : double.Parse(var__main_m, cul))).ToString(var__main_fmt, cul) : ((int)Math.Floor((var__main_m == "" ? 0d : double.Parse(var__main_m, cul)))).ToString(var__main_fmt, cul))
                     + "\'"
-                    + ((var__main_r[0] != 'd') ? Math.Floor((var__main_s == "" ? 0d : double.Parse(var__main_s, cul))).ToString(var__main_r, cul) : ((int)Math.Floor((var__main_s == "" ? 0d : double.Parse(var__main_s, cul)))).ToString(var__main_r, cul))
+                    + ((var__main_fmt[0] != 'd') ? Math.Floor((var__main_s == "" ? 0d : double.Parse(var__main_s, cul))).ToString(var__main_fmt, cul) : ((int)Math.Floor((var__main_s == "" ? 0d : double.Parse(var__main_s, cul)))).ToString(var__main_fmt, cul))
                     + '\u0022'.ToString(cul));
-                return var__main_sw;
+                return var__main_result;
             }
             catch (Exception __e)
             {

@@ -33,7 +33,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_loadmyphotostable() { string functionReturnValue = "";
-			string var__main_imgRnd = "";
+			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
 			try {
@@ -50,15 +50,15 @@ namespace Telnorel {
 				
 				__main_cmbf.Items.Clear();
 				
-				var__main_imgRnd = "0";
+				var__main_i = "0";
 				
 				var__main_to = __main_tblf.dataTable.DefaultView.Count - 1;
 				
-				var__main_k = double.Parse(var__main_imgRnd, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
-					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")));
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")));
 					var__main_k++;
-					var__main_imgRnd = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				
 				__main_cmbf.SelectedIndex = 0;
@@ -167,7 +167,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_loadfeaturetable() { string functionReturnValue = "";
-			string var__main_imgRnd = "";
+			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
 			try {
@@ -184,15 +184,15 @@ namespace Telnorel {
 				
 				__main_cmbf.Items.Clear();
 				
-				var__main_imgRnd = "0";
+				var__main_i = "0";
 				
 				var__main_to = __main_tblf.dataTable.DefaultView.Count - 1;
 				
-				var__main_k = double.Parse(var__main_imgRnd, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
-					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")) + " | " + (string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, (int)(ParseNumber(var__main_imgRnd)), bool.Parse("True")));
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")) + " | " + (string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")));
 					var__main_k++;
-					var__main_imgRnd = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				
 				__main_cmbf.SelectedIndex = 102;
@@ -239,11 +239,11 @@ namespace Telnorel {
 			}
 		}
 		private string __main_mnume_click() { string functionReturnValue = "";
-			string var__myurl = "";
+			string var__main_url = "";
 			try {
-				var__myurl = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-m&date=0";
+				var__main_url = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-m&date=0";
 				
-				__main_downloadfile("me.gif", var__myurl, " The Moon from Earth", "Courtesy www.fourmilab.ch");
+				__main_downloadfile("me.gif", var__main_url, " The Moon from Earth", "Courtesy www.fourmilab.ch");
 				
 				return functionReturnValue;
 			} catch(Exception errExc) {
@@ -318,32 +318,32 @@ namespace Telnorel {
 			}
 		}
 		private string __main_saveinifile() { string functionReturnValue = "";
-			string var__main_text1 = "";
+			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
 
 			try {
 				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, "tsuki.ini"), bool.Parse("False"), Encoding.UTF8));
-				var__main_text1 = "0";
+				var__main_i = "0";
 				
 				var__main_to = 12;
 				
-				var__main_k = double.Parse(var__main_text1, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
-					((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((((string[]) var__main_loc)[(int) ParseNumber(var__main_text1)] ?? "") + ",");
+					((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((((string[]) var__main_loc)[(int) ParseNumber(var__main_i)] ?? "") + ",");
 					var__main_k++;
-					var__main_text1 = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				
-				var__main_text1 = "1";
+				var__main_i = "1";
 				
 				var__main_to = 20;
 				
-				var__main_k = double.Parse(var__main_text1, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
 					((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine("0" + ",");
 					var__main_k++;
-					var__main_text1 = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				if (htStreams.Contains("_main_c1"))
 				{((IStream) htStreams["_main_c1"]).Close();
@@ -374,7 +374,7 @@ namespace Telnorel {
 			}
 		}
 		private string __main_loadmoonphaseimages() { string functionReturnValue = "";
-			string var__main_q = "";
+			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
 
@@ -387,15 +387,15 @@ namespace Telnorel {
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
 				}
-				var__main_q = "0";
+				var__main_i = "0";
 				
 				var__main_to = 29;
 				
-				var__main_k = double.Parse(var__main_q, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
 					__main_ilphase.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
 					var__main_k++;
-					var__main_q = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				if (htStreams.Contains("_main_p1"))
 				{((IStream) htStreams["_main_p1"]).Close();
@@ -408,15 +408,15 @@ namespace Telnorel {
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
 				}
-				var__main_q = "0";
+				var__main_i = "0";
 				
 				var__main_to = 29;
 				
-				var__main_k = double.Parse(var__main_q, cul);
+				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
 					__main_ilphaseicon.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
 					var__main_k++;
-					var__main_q = var__main_k.ToString(cul);
+					var__main_i = var__main_k.ToString(cul);
 				}
 				if (htStreams.Contains("_main_p1"))
 				{((IStream) htStreams["_main_p1"]).Close();
