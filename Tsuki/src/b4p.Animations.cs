@@ -10,7 +10,7 @@ namespace Telnorel{
       private string __main_animatephases(){string var__main_rm="";try{string var__main_dtei="",var__main_phs="",var__main_fdat="",var__main_dt="",var__main_mx="",var__main_my="",var__main_fmt="",var__main_i="",var__main_mn="",var__main_phk="";
 __main_buttphdate.Text = __main_jddatetime( ( ( var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul) ) + ( var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul) ) ).ToString(cul),"1")+"LT";
 __main_frmmoonphases.line( __main_frmmoonphases.graphics, 0,0,240,270,Color.FromArgb(-16777216),true,true);
-__main_frmmoonphases.drawImage( __main_frmmoonphases.graphics,this.Other.GetBitmapFromString( __main_ilphaseicon[( (int) (Math.Floor((double)(var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul))))) ]),20,50,52,82);
+__main_frmmoonphases.drawImage( __main_frmmoonphases.graphics,this.Other.GetBitmapFromString( __main_ilphaseicon[( (int) (Math.Floor((var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul))))) ]),20,50,52,82);
 if((((!(var__main_nodata.ToLower(cul) == "true"))).ToString(cul).ToLower(cul).ToLower(cul) == "true")){
 __main_frmmoonphases.drawString( __main_frmmoonphases.graphics,"Moon Age: "+( ("N1".ToLower(cul))[0] != 'd' ? (var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul)).ToString("N1".ToLower(cul), cul) : ((int) (var__main_mage == "" ? 0 : double.Parse(var__main_mage, cul))).ToString("N1".ToLower(cul), cul) )+" ("+Math.Round( var__main_kf == "" ? 0 : double.Parse(var__main_kf, cul) * 100,1).ToString(cul)+"%)",9,5,25,400,400,Color.FromArgb(-1));
 var__main_mn="0";
@@ -83,21 +83,21 @@ return "";
  ShowError(__exError,"__main_showlibrationscene");return "";
 }}
       private string __main_jddatetime(string var__main_jdt,string var__main_modus){string var__main_rm="";try{string var__main_a="",var__main_b="",var__main_c="",var__main_d="",var__main_e="",var__main_fmt="",var__main_g="",var__main_i="",var__main_m="",var__main_o="",var__main_p="",var__main_q="",var__main_r="",var__main_s="",var__main_t="",var__main_u="",var__main_v="",var__main_w="",var__main_x="",var__main_y="";
-var__main_g= ( ( var__main_jdt == "" ? 0 : double.Parse(var__main_jdt, cul) ) + 0.5 ).ToString(cul);var__main_p=Math.Floor((double)( var__main_g == "" ? 0 : double.Parse(var__main_g, cul) )).ToString(cul);var__main_w= ( ( var__main_g == "" ? 0 : double.Parse(var__main_g, cul) ) - ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) ).ToString(cul);
+var__main_g= ( ( var__main_jdt == "" ? 0 : double.Parse(var__main_jdt, cul) ) + 0.5 ).ToString(cul);var__main_p=Math.Floor(( var__main_g == "" ? 0 : double.Parse(var__main_g, cul) )).ToString(cul);var__main_w= ( ( var__main_g == "" ? 0 : double.Parse(var__main_g, cul) ) - ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) ).ToString(cul);
 if(( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) >= 2299161 )){
-var__main_i=Math.Floor((double)( ( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) - 1867216.25 ) / 36524.25 )).ToString(cul);var__main_d= ( ( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) + 1 ) + ( var__main_i == "" ? 0 : double.Parse(var__main_i, cul) ) - Math.Floor((double)( ( var__main_i == "" ? 0 : double.Parse(var__main_i, cul) ) / 4 )) ).ToString(cul);
+var__main_i=Math.Floor(( ( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) - 1867216.25 ) / 36524.25 )).ToString(cul);var__main_d= ( ( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) + 1 ) + ( var__main_i == "" ? 0 : double.Parse(var__main_i, cul) ) - Math.Floor(( ( var__main_i == "" ? 0 : double.Parse(var__main_i, cul) ) / 4 )) ).ToString(cul);
 }
 if(( ( var__main_p == "" ? 0 : double.Parse(var__main_p, cul) ) < 2299161 )){
 var__main_d=var__main_p;
 }
-var__main_a= ( ( var__main_d == "" ? 0 : double.Parse(var__main_d, cul) ) + 1524 ).ToString(cul);var__main_v=Math.Floor((double)( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - 122.1 ) / 365.25 )).ToString(cul);var__main_e=Math.Floor((double)( 365.25 * ( var__main_v == "" ? 0 : double.Parse(var__main_v, cul) ) )).ToString(cul);var__main_b=Math.Floor((double)( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - ( var__main_e == "" ? 0 : double.Parse(var__main_e, cul) ) ) / 30.6001 )).ToString(cul);var__main_m= ( ( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - ( var__main_e == "" ? 0 : double.Parse(var__main_e, cul) ) ) - Math.Floor((double)( 30.6001 * ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) )) ) + ( var__main_w == "" ? 0 : double.Parse(var__main_w, cul) ) ).ToString(cul);
+var__main_a= ( ( var__main_d == "" ? 0 : double.Parse(var__main_d, cul) ) + 1524 ).ToString(cul);var__main_v=Math.Floor(( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - 122.1 ) / 365.25 )).ToString(cul);var__main_e=Math.Floor(( 365.25 * ( var__main_v == "" ? 0 : double.Parse(var__main_v, cul) ) )).ToString(cul);var__main_b=Math.Floor(( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - ( var__main_e == "" ? 0 : double.Parse(var__main_e, cul) ) ) / 30.6001 )).ToString(cul);var__main_m= ( ( ( ( var__main_a == "" ? 0 : double.Parse(var__main_a, cul) ) - ( var__main_e == "" ? 0 : double.Parse(var__main_e, cul) ) ) - Math.Floor(( 30.6001 * ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) )) ) + ( var__main_w == "" ? 0 : double.Parse(var__main_w, cul) ) ).ToString(cul);
 if(( ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) <= 13 )){
 var__main_q= ( ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) - 1 ).ToString(cul);var__main_o= ( ( var__main_v == "" ? 0 : double.Parse(var__main_v, cul) ) - 4716 ).ToString(cul);
 }
 if(( ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) > 13 )){
 var__main_q= ( ( var__main_b == "" ? 0 : double.Parse(var__main_b, cul) ) - 13 ).ToString(cul);var__main_o= ( ( var__main_v == "" ? 0 : double.Parse(var__main_v, cul) ) - 4715 ).ToString(cul);
 }
-var__main_u=Math.Floor((double)( var__main_m == "" ? 0 : double.Parse(var__main_m, cul) )).ToString(cul);var__main_m= ( ( ( var__main_m == "" ? 0 : double.Parse(var__main_m, cul) ) - ( var__main_u == "" ? 0 : double.Parse(var__main_u, cul) ) ) * 24 ).ToString(cul);
+var__main_u=Math.Floor(( var__main_m == "" ? 0 : double.Parse(var__main_m, cul) )).ToString(cul);var__main_m= ( ( ( var__main_m == "" ? 0 : double.Parse(var__main_m, cul) ) - ( var__main_u == "" ? 0 : double.Parse(var__main_u, cul) ) ) * 24 ).ToString(cul);
 do{
 switch (var__main_modus){
 case "0":
@@ -124,7 +124,7 @@ return var__main_rm;
 }return var__main_rm;
 }
       private string __main_buttlibplay_click(){try{
-__main_timerlib.Enabled = bool.Parse("true".ToLower(cul));
+__main_timerlib.Enabled = true;
 return "";
 }catch(Exception __exError){
  ShowError(__exError,"__main_buttlibplay_click");return "";

@@ -15,7 +15,7 @@ namespace Telnorel
             {
                 __main_juliandate((System.DateTime.Now.Ticks - System.DateTime.Now.Ticks % 864000000000d - 864000000000d).ToString(cul));
                 var__main_deltat = (((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))) / 24).ToString(cul);
-                var_start = (System.Math.Floor((double)(var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) + (var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
+                var_start = (System.Math.Floor((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) + (var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
                 __main_lv2.RemoveAllRows();
                 var__main_jd = var_start;
                 double var_limit = (var_start == "" ? 0 : double.Parse(var_start, cul)) + 29;
@@ -116,17 +116,17 @@ namespace Telnorel
             string var_st = "";
             try
             {
-                var_dt = System.Math.Floor((double)System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
+                var_dt = System.Math.Floor(System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
                 var_mt = ((System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (var_dt == "" ? 0 : double.Parse(var_dt, cul))) * 59.9999).ToString(cul);
-                var_st = (((var_mt == "" ? 0 : double.Parse(var_mt, cul)) - System.Math.Floor((double)(var_mt == "" ? 0 : double.Parse(var_mt, cul)))) * 59.9999).ToString(cul);
+                var_st = (((var_mt == "" ? 0 : double.Parse(var_mt, cul)) - System.Math.Floor((var_mt == "" ? 0 : double.Parse(var_mt, cul)))) * 59.9999).ToString(cul);
                 if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) >= 0)
                 {
-                    result = "+" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_dt == "" ? 0 : double.Parse(var_dt, cul))).ToString(var_fmt, cul) : (var_dt == "" ? 0 : double.Parse(var_dt, cul)).ToString(var_fmt, cul)) + '°' + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul)) + (char)39 + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul)) + '"';
+                    result = "+" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_dt == "" ? 0 : double.Parse(var_dt, cul))).ToString(var_fmt, cul) : (var_dt == "" ? 0 : double.Parse(var_dt, cul)).ToString(var_fmt, cul)) + '°' + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul)) + (char)39 + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul)) + '"';
                 }
                 else
                 {
                     var_dt = System.Math.Abs(var_dt == "" ? 0 : double.Parse(var_dt, cul)).ToString(cul);
-                    result = "-" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_dt == "" ? 0 : double.Parse(var_dt, cul))).ToString(var_fmt, cul) : (var_dt == "" ? 0 : double.Parse(var_dt, cul)).ToString(var_fmt, cul)) + '°' + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul)) + (char)39 + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul)) + '"';
+                    result = "-" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_dt == "" ? 0 : double.Parse(var_dt, cul))).ToString(var_fmt, cul) : (var_dt == "" ? 0 : double.Parse(var_dt, cul)).ToString(var_fmt, cul)) + '°' + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_mt == "" ? 0 : double.Parse(var_mt, cul))))).ToString(var_fmt, cul)) + (char)39 + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_st == "" ? 0 : double.Parse(var_st, cul))))).ToString(var_fmt, cul)) + '"';
                 }
             }
             catch (System.Exception e)
@@ -148,7 +148,7 @@ namespace Telnorel
                 var_d = __main_ang((((new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Hour - ((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul)))) + (new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Minute / 60.0) + (new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Second / 3600.0)) * 15).ToString(cul));
                 var__main_jd = ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) / 864000000000d + 1721425.5 - (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) / 24).ToString(cul);
                 var__main_t = (((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) - 2451545 + 0.00074074) / 36525).ToString(cul);
-                var_jd0 = ((System.Math.Floor((double)((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) - 0.5)) + 0.5).ToString(cul);
+                var_jd0 = ((System.Math.Floor(((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) - 0.5)) + 0.5).ToString(cul);
                 var_j0 = (((var_jd0 == "" ? 0 : double.Parse(var_jd0, cul)) - 2451545) / 36525).ToString(cul);
                 var__main_ep = ((23.4392911 - 0.0130041 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) - 0.000000163888 * ((var__main_t == "" ? 0 : double.Parse(var__main_t, cul))) * ((var__main_t == "" ? 0 : double.Parse(var__main_t, cul))) + 0.000000503611 * ((var__main_t == "" ? 0 : double.Parse(var__main_t, cul))) * ((var__main_t == "" ? 0 : double.Parse(var__main_t, cul))) * ((var__main_t == "" ? 0 : double.Parse(var__main_t, cul)))) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
                 var__main_sl = (100.46061837 + 36000.770053608 * (var_j0 == "" ? 0 : double.Parse(var_j0, cul)) + 0.000387933 * ((var_j0 == "" ? 0 : double.Parse(var_j0, cul))) * ((var_j0 == "" ? 0 : double.Parse(var_j0, cul))) - (var_j0 == "" ? 0 : double.Parse(var_j0, cul)) * ((var_j0 == "" ? 0 : double.Parse(var_j0, cul))) * ((var_j0 == "" ? 0 : double.Parse(var_j0, cul))) / 38710000).ToString(cul);
@@ -239,10 +239,10 @@ namespace Telnorel
             try
             {
                 var_hd = ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) / 15).ToString(cul);
-                var_hh = ((System.Math.Floor((double)((var_hd == "" ? 0 : double.Parse(var_hd, cul)))))).ToString(cul);
+                var_hh = ((System.Math.Floor(((var_hd == "" ? 0 : double.Parse(var_hd, cul)))))).ToString(cul);
                 var_mn = (((var_hd == "" ? 0 : double.Parse(var_hd, cul)) - (var_hh == "" ? 0 : double.Parse(var_hh, cul))) * 59.9999).ToString(cul);
-                var_ms = (((var_mn == "" ? 0 : double.Parse(var_mn, cul)) - System.Math.Floor((double)(var_mn == "" ? 0 : double.Parse(var_mn, cul)))) * 59.9999).ToString(cul);
-                result = ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_hh == "" ? 0 : double.Parse(var_hh, cul))).ToString(var_fmt, cul) : (var_hh == "" ? 0 : double.Parse(var_hh, cul)).ToString(var_fmt, cul)) + "h" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_mn == "" ? 0 : double.Parse(var_mn, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_mn == "" ? 0 : double.Parse(var_mn, cul))))).ToString(var_fmt, cul)) + "m" + (((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor((double)((var_ms == "" ? 0 : double.Parse(var_ms, cul))))).ToString(var_fmt, cul) : (System.Math.Floor((double)((var_ms == "" ? 0 : double.Parse(var_ms, cul))))).ToString(var_fmt, cul)) + "s");
+                var_ms = (((var_mn == "" ? 0 : double.Parse(var_mn, cul)) - System.Math.Floor((var_mn == "" ? 0 : double.Parse(var_mn, cul)))) * 59.9999).ToString(cul);
+                result = ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)(var_hh == "" ? 0 : double.Parse(var_hh, cul))).ToString(var_fmt, cul) : (var_hh == "" ? 0 : double.Parse(var_hh, cul)).ToString(var_fmt, cul)) + "h" + ((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_mn == "" ? 0 : double.Parse(var_mn, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_mn == "" ? 0 : double.Parse(var_mn, cul))))).ToString(var_fmt, cul)) + "m" + (((var_fmt = "D2".ToLower(cul))[0] == 'd' ? ((int)System.Math.Floor(((var_ms == "" ? 0 : double.Parse(var_ms, cul))))).ToString(var_fmt, cul) : (System.Math.Floor(((var_ms == "" ? 0 : double.Parse(var_ms, cul))))).ToString(var_fmt, cul)) + "s");
             }
             catch (System.Exception e)
             {
@@ -334,9 +334,9 @@ namespace Telnorel
                     var_i = "0";
                 }
                 __main_filter("120", var_d, var_flt);
-                __main_buttphoto.Visible = Convert.ToBoolean("false".ToLower(cul));
-                __main_buttmeasure.Visible = Convert.ToBoolean("false".ToLower(cul));
-                __main_imgbuttfilter.Visible = Convert.ToBoolean("true".ToLower(cul));
+                __main_buttphoto.Visible = false;
+                __main_buttmeasure.Visible = false;
+                __main_imgbuttfilter.Visible = true;
                 return "";
             }
             catch (System.Exception e)
@@ -373,11 +373,11 @@ namespace Telnorel
             try
             {
                 __main_loadlunar100table();
-                __main_mnufeatures.Checked = Convert.ToBoolean("false".ToLower(cul));
-                __main_mnulunar100.Checked = Convert.ToBoolean("true".ToLower(cul));
-                __main_mnumyphotos.Checked = Convert.ToBoolean("false".ToLower(cul));
+                __main_mnufeatures.Checked = false;
+                __main_mnulunar100.Checked = true;
+                __main_mnumyphotos.Checked = false;
                 __main_frmmoon.drawString(__main_frmmoon.foreGraphics, var__main_imgfolder, 8d, 4, 233, 400, 400, Color.FromArgb(-1));
-                __main_buttfilter.Enabled = Convert.ToBoolean("false".ToLower(cul));
+                __main_buttfilter.Enabled = false;
                 return "";
             }
             catch (System.Exception e)
@@ -394,10 +394,10 @@ namespace Telnorel
             try
             {
                 var__main_imgfolder = "Lunar100";
-                System.Windows.Forms.Cursor.Current = Convert.ToBoolean("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 __main_tblf.dataTable.Clear();
                 __main_tblf.dataTable.AcceptChanges();
-                __main_tblf.LoadCSV("lunar100.csv", ","[0], Convert.ToBoolean("false".ToLower(cul)), Convert.ToBoolean("true".ToLower(cul)));
+                __main_tblf.LoadCSV("lunar100.csv", ","[0], false, true);
                 __main_cmbf.Items.Clear();
                 var_i = "0";
                 double var_limit = __main_tblf.dataTable.DefaultView.Count - 1d;
@@ -409,7 +409,7 @@ namespace Telnorel
                     var_i = var_index.ToString(cul);
                 }
                 __main_cmbf.SelectedIndex = 0;
-                System.Windows.Forms.Cursor.Current = Convert.ToBoolean("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 result = "";
             }
             catch (System.Exception e)
@@ -425,7 +425,7 @@ namespace Telnorel
             try
             {
                 var__main_phasestep = "1";
-                __main_timerphase.Enabled = Convert.ToBoolean("true".ToLower(cul));
+                __main_timerphase.Enabled = true;
                 return "";
             }
             catch (System.Exception e)
@@ -441,9 +441,9 @@ namespace Telnorel
             {
                 __main_juliandate(System.DateTime.Now.Ticks.ToString(cul));
                 var__main_phasestep = "0";
-                var__main_jd = ((System.Math.Floor((double)((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) + 0.5))) - 0.5 - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
+                var__main_jd = ((System.Math.Floor(((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) + 0.5))) - 0.5 - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
                 __main_timerphase_tick();
-                __main_timerphase.Enabled = Convert.ToBoolean("false".ToLower(cul));
+                __main_timerphase.Enabled = false;
                 return "";
             }
             catch (System.Exception e)

@@ -43,7 +43,7 @@ namespace Telnorel
             try
             {
 
-                ((int)(MessageBox.Show(("Distance to " + var__main_m_ob + ":" + "\r\n\r\n" + __main_angdist(var__main_gl_0, var__main_gb_0, var__main_gl_1, var__main_gb_1) + " km"), (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(((double)(__main_cmbf.SelectedIndex))), true)), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))).ToString(cul);
+                MessageBox.Show(("Distance to " + var__main_m_ob + ":" + "\r\n\r\n" + __main_angdist(var__main_gl_0, var__main_gb_0, var__main_gl_1, var__main_gb_1) + " km"), (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, __main_cmbf.SelectedIndex, true)), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 return "";
             }
 
@@ -85,12 +85,12 @@ namespace Telnorel
                 }
                 if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_closeup)).ToString(cul).ToLower(cul).ToLower(cul) == "true")
                 {
-                    __main_buttphoto.Visible = Boolean.Parse(("true".ToLower(cul)));
+                    __main_buttphoto.Visible = true;
                     
                 }
                 else
                 {
-                    __main_buttphoto.Visible = Boolean.Parse(("false".ToLower(cul)));
+                    __main_buttphoto.Visible = false;
                     var__main_closeup = "";
                 }
 
@@ -149,9 +149,9 @@ namespace Telnorel
                 {
                     __main_buttmeasure.Text = "";
                 }
-                var__main_gl_0 = (((double)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, (int)(((double)(__main_cmbf.SelectedIndex))), false))) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var__main_gb_0 = (((double)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, (int)(((double)(__main_cmbf.SelectedIndex))), false))) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var__main_m_ob = (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(((double)(__main_cmbf.SelectedIndex))), true));
+                var__main_gl_0 = (((double)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, __main_cmbf.SelectedIndex, false))) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var__main_gb_0 = (((double)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, __main_cmbf.SelectedIndex, false))) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var__main_m_ob = (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, __main_cmbf.SelectedIndex, true));
 
                 return "";
             }
@@ -192,17 +192,17 @@ namespace Telnorel
 
 
 
-                __main_lv1.Visible = Boolean.Parse(("true".ToLower(cul)));
+                __main_lv1.Visible = true;
                 __main_lv1.Clear();
                 if (cPPC == "true")
                 {
-                    __main_lv1.AddColumn("Parameter", ((120)), ((0)), Boolean.Parse("false".ToLower(cul)));
+                    __main_lv1.AddColumn("Parameter", ((120)), ((0)), false);
                 }    
                 else	
                 {
-                    __main_lv1.AddColumn("Parameter", ((118)), ((0)), Boolean.Parse("false".ToLower(cul)));
+                    __main_lv1.AddColumn("Parameter", ((118)), ((0)), false);
                 }
-                __main_lv1.AddColumn("Value", ((118)), ((1)), Boolean.Parse("false".ToLower(cul)));
+                __main_lv1.AddColumn("Value", ((118)), ((1)), false);
 
 
                 ((string[])var__main_data)[0] = "Date";
@@ -307,7 +307,7 @@ namespace Telnorel
                 var__main_feat_details = var__main_feat_details + ("Long: ") + __main_modlon((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[1].MappingName, (int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul)), true))) + ((char)(176)).ToString(cul) + ("\r\n");
                 var__main_feat_details = var__main_feat_details + ("Lat: ") + __main_modlat((string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[2].MappingName, (int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul)), true))) + ((char)(176)).ToString(cul) + ("\r\n");
                 var__main_feat_details = var__main_feat_details + ("Size: ") + (string)(__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul)), true)) + (" km");
-                ((int)(MessageBox.Show(var__main_feat_details, (" Feature Details"), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
+                MessageBox.Show(var__main_feat_details, (" Feature Details"), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 return "";
             }
 
@@ -368,7 +368,7 @@ namespace Telnorel
             try
             {
 
-                __main_timerphase.Enabled = Boolean.Parse(("false".ToLower(cul)));
+                __main_timerphase.Enabled = false;
                 __main_juliandate(((DateTime.Now.Ticks)).ToString(cul));
 
 
@@ -402,12 +402,12 @@ namespace Telnorel
                 {
                     if (LCompareEqual(var__main_charcode, "65"))
                     {
-                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul) + "1", (double)((8)), 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
+                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul) + "1", 8, 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
                     }
                     
                     else
                     {
-                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), (double)((8)), 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
+                        __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), 8, 2, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 400, 400, Color.FromArgb((-1)));    
                     }
                     var__main_charcode = (((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul))) + ((1))).ToString(cul);
                 }
@@ -422,7 +422,7 @@ namespace Telnorel
                         (var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul)) <= ((214));
                         var__main_pos = (((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))) + ((40))).ToString(cul))
                 {
-                    __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), (double)((8)), (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 2, 400, 400, Color.FromArgb((-1)));
+                    __main_frmmoon.drawString(__main_frmmoon.graphics, ((char)((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul)))).ToString(cul), 8, (int)((var__main_pos == "" ? 0d : double.Parse(var__main_pos, cul))), 2, 400, 400, Color.FromArgb((-1)));
                     var__main_charcode = (((var__main_charcode == "" ? 0d : double.Parse(var__main_charcode, cul))) + ((1))).ToString(cul);
                 }
 

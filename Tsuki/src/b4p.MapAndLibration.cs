@@ -29,11 +29,11 @@ namespace Telnorel
             try
             {
                 __main_loadmyphotostable();
-                __main_mnufeatures.Checked = bool.Parse("false".ToLower(cul));
-                __main_mnulunar100.Checked = bool.Parse("false".ToLower(cul));
-                __main_mnumyphotos.Checked = bool.Parse("true".ToLower(cul));
+                __main_mnufeatures.Checked = false;
+                __main_mnulunar100.Checked = false;
+                __main_mnumyphotos.Checked = true;
                 __main_frmmoon.drawString(__main_frmmoon.foreGraphics, var__main_imgfolder, 8.0, 4, 233, 400, 400, Color.FromArgb(-1));
-                __main_buttfilter.Enabled = bool.Parse("false".ToLower(cul));
+                __main_buttfilter.Enabled = false;
                 return "";
             }
             catch (Exception __e)
@@ -49,11 +49,11 @@ namespace Telnorel
             double var__i_libration;
             try
             {
-                Cursor.Current = (bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.WaitCursor;
                 __main_illib.Clear();
                 htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\libration.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
                 htControls.Remove("__main_bin");
-                __main_bin = new BinaryFile(((CStreamRandom)(htStreams["_main_p1"])), bool.Parse("true".ToLower(cul)));
+                __main_bin = new BinaryFile(((CStreamRandom)(htStreams["_main_p1"])), true);
                 htControls.Add("__main_bin", __main_bin);
                 if ((!CEnhancedObject.htShemotAzamim.Contains(__main_bin)))
                 {
@@ -80,7 +80,7 @@ namespace Telnorel
                 __main_frmlibration.show();
                 var__main_lib = "0";
                 __main_showlibrationscene();
-                Cursor.Current = (bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.Default;
                 return "";
             }
             catch (Exception __e)
@@ -271,7 +271,7 @@ namespace Telnorel
                                     }
                                     else
                                     {
-                                        ((int)(MessageBox.Show(var__main_details, " Feature Details", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
+                                        MessageBox.Show(var__main_details, " Feature Details", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                                     }
                                     return "";
                                 }
@@ -279,11 +279,11 @@ namespace Telnorel
                         }
                     }
                 }
-                Cursor.Current = (bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.WaitCursor;
                 __main_enlarge(var__main_x, var__main_y);
                 __main_drawcrosshairs();
                 __main_frmenlarge.show();
-                Cursor.Current = (bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.Default;
                 return "";
             }
             catch (Exception __e)
@@ -419,8 +419,8 @@ namespace Telnorel
             {
                 var__main_topo = "0";
                 __main_moonephem(System.DateTime.Now.Ticks.ToString(cul), var__main_topo);
-                __main_mnugeocenephem.Enabled = bool.Parse("false".ToLower(cul));
-                __main_mnutopocenephem.Enabled = bool.Parse("true".ToLower(cul));
+                __main_mnugeocenephem.Enabled = false;
+                __main_mnutopocenephem.Enabled = true;
                 return "";
             }
             catch (Exception __e)

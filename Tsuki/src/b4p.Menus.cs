@@ -40,13 +40,13 @@ namespace Telnorel {
 				var__main_imgfolder = "MyPhotos";
 				
 				
-				Cursor.Current = (bool.Parse("True") ? Cursors.WaitCursor : Cursors.Default);
+				Cursor.Current = Cursors.WaitCursor;
 				
 				__main_tblf.dataTable.Clear();
 				
 				__main_tblf.dataTable.AcceptChanges();
 				
-				__main_tblf.LoadCSV("myphotos.csv", ","[0], bool.Parse("True"), bool.Parse("True"));
+				__main_tblf.LoadCSV("myphotos.csv", ","[0], true, true);
 				
 				__main_cmbf.Items.Clear();
 				
@@ -56,7 +56,7 @@ namespace Telnorel {
 				
 				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
-					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")));
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), true));
 					var__main_k++;
 					var__main_i = var__main_k.ToString(cul);
 				}
@@ -64,7 +64,7 @@ namespace Telnorel {
 				__main_cmbf.SelectedIndex = 0;
 				
 				
-				Cursor.Current = (bool.Parse("False") ? Cursors.WaitCursor : Cursors.Default);
+				Cursor.Current = Cursors.Default;
 				
 				return functionReturnValue;
 			} catch(Exception errExc) {
@@ -172,7 +172,7 @@ namespace Telnorel {
 			double var__main_to ;
 			try {
 				
-				Cursor.Current = (bool.Parse("True") ? Cursors.WaitCursor : Cursors.Default);
+				Cursor.Current = Cursors.WaitCursor;
 				
 				var__main_imgfolder = "Features";
 				
@@ -180,7 +180,7 @@ namespace Telnorel {
 				
 				__main_tblf.dataTable.AcceptChanges();
 				
-				__main_tblf.LoadCSV("features.csv", ","[0], bool.Parse("False"), bool.Parse("True"));
+				__main_tblf.LoadCSV("features.csv", ","[0], false, true);
 				
 				__main_cmbf.Items.Clear();
 				
@@ -190,7 +190,7 @@ namespace Telnorel {
 				
 				var__main_k = double.Parse(var__main_i, cul);
 				while (var__main_k <= var__main_to) {
-					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")) + " | " + (string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, (int)(ParseNumber(var__main_i)), bool.Parse("True")));
+					__main_cmbf.Items.Add((string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(ParseNumber(var__main_i)), true) + " | " + (string) __main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[4].MappingName, (int)(ParseNumber(var__main_i)), true));
 					var__main_k++;
 					var__main_i = var__main_k.ToString(cul);
 				}
@@ -198,7 +198,7 @@ namespace Telnorel {
 				__main_cmbf.SelectedIndex = 102;
 				
 				
-				Cursor.Current = (bool.Parse("False") ? Cursors.WaitCursor : Cursors.Default);
+				Cursor.Current = Cursors.Default;
 				
 				return functionReturnValue;
 			} catch(Exception errExc) {
@@ -253,8 +253,8 @@ namespace Telnorel {
 		}
 		private string __main_mnumapschart_click() { string functionReturnValue = "";
 			try {
-				__main_mnumapschart.Checked = bool.Parse("True");
-				__main_mnumapsphoto.Checked = bool.Parse("False");
+				__main_mnumapschart.Checked = true;
+				__main_mnumapsphoto.Checked = false;
 				
 				var__main_mapn = "0";
 				
@@ -297,7 +297,7 @@ namespace Telnorel {
 		private string __main_mnugmephem_click() { string functionReturnValue = "";
 			try {
 				__main_frmmoonephem.show();
-				__main_mnugeocenephem.Enabled = bool.Parse("False");
+				__main_mnugeocenephem.Enabled = false;
 				
 				__main_moonephem(DateTime.Now.Ticks.ToString(cul), "0");
 				
@@ -309,7 +309,7 @@ namespace Telnorel {
 		}
 		private string __main_buttphpause_click() {
 			try {
-				__main_timerphase.Enabled = bool.Parse("False");
+				__main_timerphase.Enabled = false;
 				
 				return "";
 			} catch(Exception errExc) {
@@ -323,7 +323,7 @@ namespace Telnorel {
 			double var__main_to ;
 
 			try {
-				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, "tsuki.ini"), bool.Parse("False"), Encoding.UTF8));
+				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, "tsuki.ini"), false, Encoding.UTF8));
 				var__main_i = "0";
 				
 				var__main_to = 12;
@@ -382,7 +382,7 @@ namespace Telnorel {
 			try {
 				htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\moonslarge.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
 				htControls.Remove("__main_bin");
-				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), bool.Parse("True"));
+				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), true);
 				htControls.Add("__main_bin", __main_bin);;
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
@@ -403,7 +403,7 @@ namespace Telnorel {
 				GC.Collect();}
 				htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\moons.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
 				htControls.Remove("__main_bin");
-				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), bool.Parse("True"));
+				__main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_p1"]), true);
 				htControls.Add("__main_bin", __main_bin);;
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
@@ -437,8 +437,8 @@ namespace Telnorel {
 				var__main_topo = "1";
 				
 				__main_moonephem(DateTime.Now.Ticks.ToString(cul), var__main_topo);
-				__main_mnugeocenephem.Enabled = bool.Parse("True");
-				__main_mnutopocenephem.Enabled = bool.Parse("False");
+				__main_mnugeocenephem.Enabled = true;
+				__main_mnutopocenephem.Enabled = false;
 				
 				return functionReturnValue;
 			} catch(Exception errExc) {

@@ -147,11 +147,11 @@ if (LCompareEqual(var__main_dlgout , ((int)DialogResult.No).ToString(cul))) {
 __main_frmmoon.cancelClose = true;
 func__main_exitprogram = "";
 } else {
-System.Windows.Forms.Cursor.Current = bool.Parse((true).ToString().ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 __main_saveinifile();
 __main_registerpath();
 __main_hard.GCCollect();
-System.Windows.Forms.Cursor.Current = bool.Parse((false).ToString().ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+System.Windows.Forms.Cursor.Current = Cursors.Default;
 func__main_exitprogram = "";
 }
 } catch (Exception ex) {ShowError(ex, "__main_exitprogram"); func__main_exitprogram = ""; }

@@ -71,16 +71,16 @@ namespace  Telnorel
                 if (var__main_sorted.ToLower(cul) == "true") {
                     return FunctionReturnValue;
                 }
-                Cursor.Current = bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                Cursor.Current = Cursors.WaitCursor;
                 __main_enlarge(var__main_xo, var__main_yo);
                 __main_frmenlarge.circle(__main_frmenlarge.graphics, 120, 120, 2, Color.Gold, true);
                 if (LCompareEqual(var__main_mapn, "0")) {
-                    __main_frmenlarge.drawString(__main_frmenlarge.graphics, (string)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(double)__main_cmbf.SelectedIndex, true), 9d, 123, 120, 400, 400, Color.Black);
+                    __main_frmenlarge.drawString(__main_frmenlarge.graphics, (string)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, __main_cmbf.SelectedIndex, true), 9d, 123, 120, 400, 400, Color.Black);
                 } else {
-                    __main_frmenlarge.drawString(__main_frmenlarge.graphics, (string)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, (int)(double)__main_cmbf.SelectedIndex, true), 9d, 123, 120, 400, 400, Color.White);
+                    __main_frmenlarge.drawString(__main_frmenlarge.graphics, (string)__main_tblf.GetCell(__main_tblf.TableStyles[0].GridColumnStyles[0].MappingName, __main_cmbf.SelectedIndex, true), 9d, 123, 120, 400, 400, Color.White);
                 }
                 __main_frmenlarge.show();
-                Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                Cursor.Current = Cursors.Default;
                 FunctionReturnValue = "";
             }
             catch (Exception ex) {
@@ -127,7 +127,7 @@ namespace  Telnorel
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_lv1)) {
                     CEnhancedObject.htShemotAzamim.Add(__main_lv1, "__main_lv1");
                 }
-                __main_lv1.FullRowSelect = bool.Parse("true".ToLower(cul));
+                __main_lv1.FullRowSelect = true;
                 __main_lv1.SetRowColor(Color.Black, Color.FromArgb(Color.FromArgb(64, 64, 64).ToArgb()));
                 __main_lv1.FontColor = Color.White;
                 htControls.Remove("__main_lv2");
@@ -139,16 +139,16 @@ namespace  Telnorel
                 __main_lv2.SelectionChanged += new EventHandler(CEnhancedObject.MetapelEruim);
                 __main_lv2.SetRowColor(Color.Black, Color.FromArgb(Color.FromArgb(64, 64, 64).ToArgb()));
                 __main_lv2.FontColor = Color.White;
-                __main_lv2.AddColumn("Day", 68, 0, bool.Parse("false".ToLower(cul)));
+                __main_lv2.AddColumn("Day", 68, 0, false);
                 if (cPPC == "true") {
-                    __main_lv2.AddColumn("Age [d]", 40, 1, bool.Parse("false".ToLower(cul)));
+                    __main_lv2.AddColumn("Age [d]", 40, 1, false);
                 } else {
-                    __main_lv2.AddColumn("Age [d]", 34, 1, bool.Parse("false".ToLower(cul)));
+                    __main_lv2.AddColumn("Age [d]", 34, 1, false);
                 }
-                __main_lv2.AddColumn("Phase [" + '°'.ToString(cul) + "]", 41, 1, bool.Parse("false".ToLower(cul)));
-                __main_lv2.AddColumn("Illum [%]", 37, 1, bool.Parse("false".ToLower(cul)));
-                __main_lv2.AddColumn("Size [']", 39, 1, bool.Parse("false".ToLower(cul)));
-                __main_lv2.FullRowSelect = bool.Parse("true".ToLower(cul));
+                __main_lv2.AddColumn("Phase [" + '°'.ToString(cul) + "]", 41, 1, false);
+                __main_lv2.AddColumn("Illum [%]", 37, 1, false);
+                __main_lv2.AddColumn("Size [']", 39, 1, false);
+                __main_lv2.FullRowSelect = true;
                 FunctionReturnValue = "";
             }
             catch (Exception ex) {
@@ -170,7 +170,7 @@ namespace  Telnorel
             string FunctionReturnValue = "";
 
             try {
-                Cursor.Current = bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                Cursor.Current = Cursors.WaitCursor;
                 index = "0";
                 last = 5d;
                 counter = Double.Parse(index, cul);
@@ -182,7 +182,7 @@ namespace  Telnorel
                     counter = counter + 1;
                     index = counter.ToString(cul);
                 }
-                Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                Cursor.Current = Cursors.Default;
                 MessageBox.Show(text, " New & Full Moon (LT)", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 FunctionReturnValue = "";
             }
