@@ -13,7 +13,7 @@ namespace Telnorel
             string var_start = "";
             try
             {
-                __main_juliandate((System.DateTime.Now.Ticks - System.DateTime.Now.Ticks % 864000000000d - 864000000000d).ToString(cul));
+                __main_juliandate((System.DateTime.Now.Ticks - System.DateTime.Now.Ticks % TimeSpan.TicksPerDay - TimeSpan.TicksPerDay).ToString(cul));
                 var__main_deltat = (((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))) / 24).ToString(cul);
                 var_start = (System.Math.Floor((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) + (var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (var__main_deltat == "" ? 0 : double.Parse(var__main_deltat, cul))).ToString(cul);
                 __main_lv2.RemoveAllRows();
@@ -146,7 +146,7 @@ namespace Telnorel
             try
             {
                 var_d = __main_ang((((new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Hour - ((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul)))) + (new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Minute / 60.0) + (new System.DateTime((long)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).Second / 3600.0)) * 15).ToString(cul));
-                var__main_jd = ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) / 864000000000d + 1721425.5 - (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) / 24).ToString(cul);
+                var__main_jd = ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) / TimeSpan.TicksPerDay + 1721425.5 - (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) / 24).ToString(cul);
                 var__main_t = (((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) - 2451545 + 0.00074074) / 36525).ToString(cul);
                 var_jd0 = ((System.Math.Floor(((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul))) - 0.5)) + 0.5).ToString(cul);
                 var_j0 = (((var_jd0 == "" ? 0 : double.Parse(var_jd0, cul)) - 2451545) / 36525).ToString(cul);

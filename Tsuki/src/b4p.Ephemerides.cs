@@ -37,7 +37,6 @@ namespace Telnorel
 
 
         }
-        //Area Overall Functions
         private string __main_calculatedistance()
         {
             try
@@ -55,7 +54,6 @@ namespace Telnorel
 
 
         }
-        //Area to control Combo box events
         private string __main_cmbf_selectionchanged(string var__main_index, string var__main_value)
         {
             try
@@ -133,7 +131,6 @@ namespace Telnorel
             }
 
         }
-        //Area to control button events
         private string __main_buttmeasure_click()
         {
             try
@@ -163,7 +160,6 @@ namespace Telnorel
             }
         }
 
-        //Area main Functions
         private string __main_moonephem(string var__main_x, string var__main_topocentric)
         {
             try
@@ -333,7 +329,6 @@ namespace Telnorel
             }
         }
 
-        //Area to control menu events
         private string __main_mnubacklight_click()
         {
             try
@@ -362,7 +357,6 @@ namespace Telnorel
             }
 
         }
-        //Area to control Form events
         private string __main_frmmoonphases_close()
         {
             try

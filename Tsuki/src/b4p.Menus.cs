@@ -93,7 +93,7 @@ namespace Telnorel {
 				var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.007842 * Math.Cos((890534.22 * ParseNumber(var__main_t) + 235.7) / ParseNumber(var__main_rad))).ToString(cul);
 				var__main_p_moon = __main_pai((ParseNumber(var__main_p_moon) / ParseNumber(var__main_rad)).ToString(cul));
 				
-				var__main_r_moon = (6378.137 / Math.Sin(ParseNumber(var__main_p_moon))).ToString(cul);
+				var__main_r_moon = (ParseNumber(var__main_rad_earth) / Math.Sin(ParseNumber(var__main_p_moon))).ToString(cul);
 				
 				var__main_mage = __main_pai((ParseNumber(var__main_l_moon) - ParseNumber(var__main_l_sun)).ToString(cul));
 				var__main_kf = (0.5 * (1 - Math.Cos(ParseNumber(var__main_mage)))).ToString(cul);

@@ -152,7 +152,7 @@ var__main_p_moon = "0.950725";
  var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.000011 * System.Math.Cos((858602 * ParseNumber(var__main_t) + 219) / ParseNumber(var__main_rad))).ToString(cul);
  var__main_p_moon = (ParseNumber(var__main_p_moon) + 0.00001 * System.Math.Cos((1745069 * ParseNumber(var__main_t) + 114) / ParseNumber(var__main_rad))).ToString(cul);
  var__main_p_moon = (ParseNumber(var__main_p_moon) / ParseNumber(var__main_rad)).ToString(cul);
- var__main_r_moon = (6378.137D / System.Math.Sin((double)(ParseNumber(var__main_p_moon)))).ToString(cul);
+ var__main_r_moon = (ParseNumber(var__main_rad_earth) / System.Math.Sin(ParseNumber(var__main_p_moon))).ToString(cul);
 
 
 //Mondschein

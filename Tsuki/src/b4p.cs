@@ -463,7 +463,7 @@ private string __main_moonriseset(string var__main_rs)
 	double s, t;
 	try {
 	//	 当座の時刻	
-	q = ( System.Math.Floor( (System.DateTime.Now.Ticks-System.DateTime.Now.Ticks%8.64e+11) ) ).ToString(cul);
+	q = ( System.DateTime.Now.Ticks-System.DateTime.Now.Ticks%TimeSpan.TicksPerDay ).ToString(cul);
 	//	 地方時刻の端数	
 	g = "0.5";
 	//	 ループ変数	
@@ -472,7 +472,7 @@ private string __main_moonriseset(string var__main_rs)
 	t = Double.Parse(p, cul);
 	while (t <= s) {
 		//		 (r_moon用)ユリウス日の計算	
-		__main_juliandate( ((q   ==""?0:double.Parse(q, cul)) + (g   ==""?0:double.Parse(g, cul))*8.64e+11).ToString(cul) );
+		__main_juliandate( ((q   ==""?0:double.Parse(q, cul)) + (g   ==""?0:double.Parse(g, cul))*TimeSpan.TicksPerDay).ToString(cul) );
 		__main_moonposition(var__main_topo);
 		//		 sl(rad)->sl(deg)	
 		r = ( (var__main_sl   ==""?0:double.Parse(var__main_sl, cul)) * (var__main_rad ==""?0:double.Parse(var__main_rad, cul)) ).ToString(cul);

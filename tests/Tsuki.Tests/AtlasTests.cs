@@ -1,4 +1,4 @@
-// Jobs T13 to T22: the lunar atlas (lists, details, enlarged map, close-ups, measuring, filters, maps, grid).
+// The lunar atlas (lists, details, enlarged map, close-ups, measuring, filters, maps, grid).
 using System;
 using System.Collections;
 using System.Data;

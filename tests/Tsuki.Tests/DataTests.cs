@@ -1,4 +1,4 @@
-// Jobs T7 to T12: Ephemerides, Calendar, Events, Libration, Moon Phases, Earth View; and the computations they rest on.
+// Ephemerides, Calendar, Events, Libration, Moon Phases, Earth View; and the computations they rest on.
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Jobs L1 to L8 of the ListView control library, through its public members as a program uses them.
+// The ListView control library, through its public members as a program uses them.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,7 +15,7 @@ public class ListViewTests
 	public ListViewTests(TsukiApp tsuki) { this.tsuki = tsuki; }
 
 	// A Listview on a form of its own, used and disposed on the program's UI thread. The form is shown:
-	// without a handle Mono's ListView raises no SelectedIndexChanged, so no SelectionChanged (L4).
+	// without a handle Mono's ListView raises no SelectedIndexChanged, so no SelectionChanged.
 	T With<T>(Func<ListView.Listview, T> step)
 	{
 		return tsuki.Run(() => {
@@ -46,7 +46,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L1_ColumnsAndRows_CellsByNameWidthsAlignmentsRowColoursAndFont()
+	public void ColumnsAndRows_CellsByNameWidthsAlignmentsRowColoursAndFont()
 	{
 		With(list => {
 			Moons(list);
@@ -73,7 +73,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L2_LoadCsvAndSaveCsv_HeaderAndQuotedFieldsAndAShortRow()
+	public void LoadCsvAndSaveCsv_HeaderAndQuotedFieldsAndAShortRow()
 	{
 		string source = Path.Combine(Path.GetTempPath(), "listview-load.csv"), saved = Path.Combine(Path.GetTempPath(), "listview-save.csv");
 		File.WriteAllText(source, "Name,Size,Note\r\nCopernicus,93,\"Bright, rayed\"\r\n\"Tycho\",85,\"Young\"\r\n");
@@ -102,7 +102,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L3_Sorting_HeaderClicksSortDatesNumbersAndTextAndReverseAndTableSort()
+	public void Sorting_HeaderClicksSortDatesNumbersAndTextAndReverseAndTableSort()
 	{
 		With(list => {
 			Moons(list);
@@ -135,7 +135,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L4_SelectRow_RaisesSelectionChangedAndSelectedRowFollows()
+	public void SelectRow_RaisesSelectionChangedAndSelectedRowFollows()
 	{
 		With(list => {
 			Moons(list);
@@ -158,7 +158,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L5_CheckBoxes_CheckUncheckAllAndRemoveCheckedRows()
+	public void CheckBoxes_CheckUncheckAllAndRemoveCheckedRows()
 	{
 		With(list => {
 			Moons(list);
@@ -181,7 +181,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L6_RemoveRowRemoveAllRowsAndClear()
+	public void RemoveRowRemoveAllRowsAndClear()
 	{
 		With(list => {
 			Moons(list);
@@ -199,7 +199,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L7_ContextMenu_AClickOnAnEntryRaisesContextClickAndNamesIt()
+	public void ContextMenu_AClickOnAnEntryRaisesContextClickAndNamesIt()
 	{
 		With(list => {
 			Moons(list);
@@ -219,7 +219,7 @@ public class ListViewTests
 	}
 
 	[Fact]
-	public void L8_About_ShowsTheVersionBoxOfDllVersion()
+	public void About_ShowsTheVersionBoxOfDllVersion()
 	{
 		int boxes = tsuki.Boxes.Count;
 		string version = With(list => { list.About(); return list.DLLVersion(); });

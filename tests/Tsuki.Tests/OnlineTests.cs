@@ -1,4 +1,4 @@
-// Jobs T23 and T24: Online Data through the stand-in of the image server, and the Pocket PC parts.
+// Online Data through the stand-in of the image server, and the Pocket PC parts.
 using System;
 using System.Drawing;
 using System.IO;

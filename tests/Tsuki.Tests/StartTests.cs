@@ -1,4 +1,4 @@
-// Jobs T1 to T6: start, About, Registration, Setting, Exit, Fact Sheet.
+// Start, About, Registration, Setting, Exit, Fact Sheet.
 using System;
 using System.Collections;
 using System.Drawing;
