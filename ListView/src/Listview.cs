@@ -39,11 +39,9 @@ namespace ListView
 
 				int IComparer.Compare(object x, object y)
 				{
-					int num = 0;
-					SortWrapper sortWrapper = (SortWrapper)x;
-					string text = sortWrapper.Text;
-					SortWrapper sortWrapper2 = (SortWrapper)y;
-					string text2 = sortWrapper2.Text;
+					int result = 0;
+					string text = ((SortWrapper)x).Text;
+					string text2 = ((SortWrapper)y).Text;
 					double d;
 					double d2;
 					if (Information.IsDate(text) && Information.IsDate(text2))
@@ -52,27 +50,27 @@ namespace ListView
 						d2 = (Conversions.ToDate(text2)).Ticks;
 						if (d > d2)
 						{
-							num = 1;
+							result = 1;
 						}
 						else if (d < d2)
 						{
-							num = -1;
+							result = -1;
 						}
-						return Conversions.ToInteger(Operators.MultiplyObject(num, Interaction.IIf(this.ascending, 1, -1)));
+						return Conversions.ToInteger(Operators.MultiplyObject(result, Interaction.IIf(this.ascending, 1, -1)));
 					}
-					if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(text)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(text2)))
+					if (Versioned.IsNumeric(text) && Versioned.IsNumeric(text2))
 					{
 						d = Conversions.ToDouble(text);
 						d2 = Conversions.ToDouble(text2);
 						if (d > d2)
 						{
-							num = 1;
+							result = 1;
 						}
 						else if (d < d2)
 						{
-							num = -1;
+							result = -1;
 						}
-						return Conversions.ToInteger(Operators.MultiplyObject(num, Interaction.IIf(this.ascending, 1, -1)));
+						return Conversions.ToInteger(Operators.MultiplyObject(result, Interaction.IIf(this.ascending, 1, -1)));
 					}
 					return Conversions.ToInteger(Operators.MultiplyObject(text.CompareTo(text2), Interaction.IIf(this.ascending, 1, -1)));
 				}
@@ -334,11 +332,9 @@ namespace ListView
 			if (Information.UBound(Celle, 1) >= 0)
 			{
 				ListViewItem listViewItem = this.LV.Items.Add(new ListViewItem(Celle[0]));
-				int num = 1;
-				int num2 = this.LV.Columns.Count - 1;
 				checked
 				{
-					for (int i = num; i <= num2; i++)
+					for (int i = 1; i <= this.LV.Columns.Count - 1; i++)
 					{
 						if (i <= Information.UBound(Celle, 1))
 						{
@@ -369,7 +365,7 @@ namespace ListView
 
 		public void LoadCSV(string Filename, char Separator, bool HeaderExist, bool CreateColumns)
 		{
-			char c = '"';
+			char quote = '"';
 			StreamReader streamReader = new StreamReader(Filename, Encoding.UTF8);
 			this.CursorBusy(true);
 			string text = "";
@@ -382,11 +378,9 @@ namespace ListView
 					{
 						Separator
 					});
-					int num = 0;
-					int num2 = Information.UBound(array, 1);
 					checked
 					{
-						for (int i = num; i <= num2; i++)
+						for (int i = 0; i <= Information.UBound(array, 1); i++)
 						{
 							this.AddColumn(array[i], -3, 0, false);
 						}
@@ -413,7 +407,7 @@ namespace ListView
 						int cellIndex = 0;
 						do
 						{
-							quotePos = Strings.InStr(array[fieldIndex], Conversions.ToString(c), CompareMethod.Text);
+							quotePos = Strings.InStr(array[fieldIndex], Conversions.ToString(quote), CompareMethod.Text);
 							if (quotePos == 0 || Operators.CompareString(Conversions.ToString(Separator), ",", false) != 0)
 							{
 								cells[cellIndex] = array[fieldIndex];
@@ -422,12 +416,12 @@ namespace ListView
 							{
 								// a quoted field goes on past each separator until its quotes are closed
 								cells[cellIndex] = array[fieldIndex];
-								while (cells[cellIndex].Split(c).Length % 2 == 0 && fieldIndex < Information.UBound(array, 1))
+								while (cells[cellIndex].Split(quote).Length % 2 == 0 && fieldIndex < Information.UBound(array, 1))
 								{
 									fieldIndex++;
 									cells[cellIndex] = cells[cellIndex] + Conversions.ToString(Separator) + array[fieldIndex];
 								}
-								cells[cellIndex] = Strings.Replace(cells[cellIndex], Conversions.ToString(c), "", 1, -1, CompareMethod.Binary);
+								cells[cellIndex] = Strings.Replace(cells[cellIndex], Conversions.ToString(quote), "", 1, -1, CompareMethod.Binary);
 							}
 							cellIndex++;
 							fieldIndex++;
@@ -460,9 +454,9 @@ namespace ListView
 				if (Text.IndexOfAny(problemChars) > -1)
 				{
 					Text = "\"" + Text + "\"";
-					for (int num = Text.IndexOf('"', 1); num > -1 && num < Text.Length - 1; num = Text.IndexOf("\"", num + 2))
+					for (int quote = Text.IndexOf('"', 1); quote > -1 && quote < Text.Length - 1; quote = Text.IndexOf("\"", quote + 2))
 					{
-						Text = Text.Insert(num, "\"");
+						Text = Text.Insert(quote, "\"");
 					}
 				}
 				return Text + Conversions.ToString(sep);
@@ -479,8 +473,7 @@ namespace ListView
 			{
 				using (StreamWriter streamWriter = new StreamWriter(fileName, false, Encoding.UTF8))
 				{
-					int num = colCount - 1;
-					for (int i = 0; i <= num; i++)
+					for (int i = 0; i <= colCount - 1; i++)
 					{
 						if (includeHeader)
 						{
@@ -496,8 +489,7 @@ namespace ListView
 					while (enumerator.MoveNext())
 					{
 						ListViewItem listViewItem = (ListViewItem)enumerator.Current;
-						int num2 = colCount - 1;
-						for (int i = 0; i <= num2; i++)
+						for (int i = 0; i <= colCount - 1; i++)
 						{
 							stringBuilder.Append(this.Word(i < listViewItem.SubItems.Count ? listViewItem.SubItems[i].Text : "", problemChars, sep));
 						}
@@ -564,25 +556,17 @@ namespace ListView
 
 		public string Cellget(string ColName, int RowNumber)
 		{
-			string text = "";
-			ListViewItem listViewItem = new ListViewItem();
-			text = "";
-			listViewItem = this.LV.Items[RowNumber];
-			text = listViewItem.SubItems[this.ColNumber(ColName)].Text;
-			return text;
+			return this.LV.Items[RowNumber].SubItems[this.ColNumber(ColName)].Text;
 		}
 
 		public void Cellset(string ColName, int RowNumber, string Celle)
 		{
-			ListViewItem listViewItem = new ListViewItem();
-			listViewItem = this.LV.Items[RowNumber];
-			listViewItem.SubItems[this.ColNumber(ColName)].Text = Celle;
+			this.LV.Items[RowNumber].SubItems[this.ColNumber(ColName)].Text = Celle;
 		}
 
 		public int ColWidthget(string ColName)
 		{
-			int width = this.LV.Columns[this.ColNumber(ColName)].Width;
-			return width;
+			return this.LV.Columns[this.ColNumber(ColName)].Width;
 		}
 
 		public void ColWidthSet(string ColName, int ColWidth)
@@ -592,12 +576,10 @@ namespace ListView
 
 		private int ColNumber(string ColName)
 		{
-			int num = 0;
 			int result = -1;
 			checked
 			{
-				int num2 = this.LV.Columns.Count - 1;
-				for (int i = num; i <= num2; i++)
+				for (int i = 0; i <= this.LV.Columns.Count - 1; i++)
 				{
 					if (Operators.CompareString(Strings.UCase(this.LV.Columns[i].Text), Strings.UCase(ColName), false) == 0)
 					{
@@ -657,11 +639,9 @@ namespace ListView
 		{
 			if (this.LV.CheckBoxes)
 			{
-				int num = 0;
 				checked
 				{
-					int num2 = this.LV.Items.Count - 1;
-					for (int i = num; i <= num2; i++)
+					for (int i = 0; i <= this.LV.Items.Count - 1; i++)
 					{
 						this.LV.Items[i].Checked = check;
 					}
@@ -777,7 +757,7 @@ namespace ListView
 		{
 			get
 			{
-				return checked((int)Math.Round((double)this.LV.Font.Size));
+				return checked((int)Math.Round(this.LV.Font.Size));
 			}
 			set
 			{
@@ -785,7 +765,7 @@ namespace ListView
 				{
 					value = 1;
 				}
-				this.LV.Font = new Font(this.LV.Font.Name, (float)value, FontStyle.Regular);
+				this.LV.Font = new Font(this.LV.Font.Name, value, FontStyle.Regular);
 			}
 		}
 
@@ -833,15 +813,15 @@ namespace ListView
 		{
 			checked
 			{
-				int num = Row;
-				if (num > this.LV.Items.Count - 1)
+				int row = Row;
+				if (row > this.LV.Items.Count - 1)
 				{
-					num = this.LV.Items.Count - 1;
+					row = this.LV.Items.Count - 1;
 				}
 				this.LV.Items[this.selecteditem].Selected = false;
-				this.LV.Items[num].Selected = true;
-				this.LV.EnsureVisible(num);
-				this.selecteditem = num;
+				this.LV.Items[row].Selected = true;
+				this.LV.EnsureVisible(row);
+				this.selecteditem = row;
 				this.Focus();
 			}
 		}
@@ -904,20 +884,16 @@ namespace ListView
 			this.CursorBusy(true);
 			this.LV.BeginUpdate();
 			ArrayList arrayList = new ArrayList();
-			int num = 0;
-			int num2 = count - 1;
 			checked
 			{
 				int i;
-				for (i = num; i <= num2; i++)
+				for (i = 0; i <= count - 1; i++)
 				{
 					arrayList.Add(new SortWrapper(this.LV.Items[i], Column));
 				}
 				arrayList.Sort(0, arrayList.Count, new SortWrapper.SortComparer(colHeader.ascending));
 				this.LV.Items.Clear();
-				int num3 = 0;
-				int num4 = count - 1;
-				for (i = num3; i <= num4; i++)
+				for (i = 0; i <= count - 1; i++)
 				{
 					this.LV.Items.Add(((SortWrapper)arrayList[i]).sortItem);
 				}

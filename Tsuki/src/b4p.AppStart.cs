@@ -65,8 +65,8 @@ namespace Telnorel {
 				var__main_k = double.Parse(var__main_i, cul);
 				while(var__main_k <= var__main_to) {
 					__main_ilicons.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
-					double var__main_next = var__main_k = var__main_k + 1;
-					var__main_i = var__main_next.ToString(cul);
+					var__main_k++;
+					var__main_i = var__main_k.ToString(cul);
 				}
 				if(htStreams.Contains("_main_p1")) {
 					((IStream)htStreams["_main_p1"]).Close();

@@ -402,7 +402,7 @@ namespace Telnorel
             try
             {
                 timeFormat = "zzz".Replace("M", "m").Replace("S", "s").Replace("T", "t");
-                var__main_zt = new DateTime(((long)(((double)(System.DateTime.Now.Ticks)) * 1.0))).ToString(timeFormat, cul).Replace(":", ".");
+                var__main_zt = new DateTime(System.DateTime.Now.Ticks).ToString(timeFormat, cul).Replace(":", ".");
                 timeFormat = "HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t");
                 return var__main_zt;
             }

@@ -8,19 +8,19 @@ using Telnorel.EnhancedControls;
 namespace Telnorel {
 	public partial class b4p {
 		
-		private string __main_timerphase_tick() { string functionReturnValue = "";
+		private string __main_timerphase_tick() {
 			try {
 				var__main_jd = (ParseNumber(var__main_jd) + ParseNumber(var__main_phasestep)).ToString(cul);
 				__main_sunposition();
 				__main_moonlongitude();
 				__main_animatephases();
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_timerphase_tick");
 				return "";
 			}
 		}
-		private string __main_magnitudemoon() { string functionReturnValue = "";
+		private string __main_magnitudemoon() {
 			string var__main_ph1 = "";
 
 
@@ -32,7 +32,7 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_loadmyphotostable() { string functionReturnValue = "";
+		private string __main_loadmyphotostable() {
 			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
@@ -66,13 +66,13 @@ namespace Telnorel {
 				
 				Cursor.Current = Cursors.Default;
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_loadmyphotostable");
 				return "";
 			}
 		}
-		private string __main_moonlongitude() { string functionReturnValue = "";
+		private string __main_moonlongitude() {
 			string var__main_t = "";
 			try {
 				var__main_t = ((ParseNumber(var__main_jd) - 2451545 + 0.00074074) / 36525).ToString(cul);
@@ -101,13 +101,13 @@ namespace Telnorel {
 				
 				var__main_mage = (ParseNumber(var__main_mage) / 0.21276871038558).ToString(cul);
 				var__main_sd_moon = (0.2724993 * ParseNumber(var__main_p_moon) * 60 * ParseNumber(var__main_rad) * 2).ToString(cul);
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_moonlongitude");
 				return "";
 			}
 		}
-		private string __main_mnucalendar_click() { string functionReturnValue = "";
+		private string __main_mnucalendar_click() {
 			try {
 				__main_frmmooncalendar.show();
 				
@@ -115,13 +115,13 @@ namespace Telnorel {
 					
 					__main_computemooncalendar("0.5");
 				}
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnucalendar_click");
 				return "";
 			}
 		}
-		private string __main_mnuregister_click() { string functionReturnValue = "";
+		private string __main_mnuregister_click() {
 			string var__main_ans = "";
 			try {
 				__main_timerreg.Enabled = bool.Parse("False");
@@ -138,14 +138,14 @@ namespace Telnorel {
 					((int)MessageBox.Show("The software is now registered. Thank you!", " Confirmation", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
 					
 					__main_mnuregister.Enabled = bool.Parse("False");
-					return functionReturnValue;
+					return "";
 				} else if (var__main_ans != "") {
 					((int)MessageBox.Show("Wrong registration key!", " Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
 				}
 				
 				__main_timerreg.Enabled = bool.Parse("True");
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnuregister_click");
 				return "";
@@ -166,7 +166,7 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_loadfeaturetable() { string functionReturnValue = "";
+		private string __main_loadfeaturetable() {
 			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
@@ -200,7 +200,7 @@ namespace Telnorel {
 				
 				Cursor.Current = Cursors.Default;
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_loadfeaturetable");
 				return "";
@@ -226,32 +226,32 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_enlarge(string var__main_x, string var__main_y) { string functionReturnValue = "";
+		private string __main_enlarge(string var__main_x, string var__main_y) {
 			try {
 				var__main_x1 = (0 - ParseNumber(var__main_x) * ParseNumber(GetMapCell(2)) + ParseNumber(GetMapCell(4))).ToString(cul);
 				var__main_y1 = (0 - ParseNumber(var__main_y) * ParseNumber(GetMapCell(3)) + ParseNumber(GetMapCell(4))).ToString(cul);
 				__main_frmenlarge.drawImage(__main_frmenlarge.graphics, this.Other.GetBitmapFromString(GetMapCell(1)), (int) (ParseNumber(var__main_x1)), (int) (ParseNumber(var__main_y1)), (int) (ParseNumber(var__main_x1) + ParseNumber(GetMapCell(5))), (int) (ParseNumber(var__main_y1) + ParseNumber(GetMapCell(5))));
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_enlarge");
 				return "";
 			}
 		}
-		private string __main_mnume_click() { string functionReturnValue = "";
+		private string __main_mnume_click() {
 			string var__main_url = "";
 			try {
 				var__main_url = "http://www.fourmilab.ch/cgi-bin/uncgi/Earth?img=Moon.evif&imgsize=240&dynimg=y&opt=-m&date=0";
 				
 				__main_downloadfile("me.gif", var__main_url, " The Moon from Earth", "Courtesy www.fourmilab.ch");
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnume_click");
 				return "";
 			}
 		}
-		private string __main_mnumapschart_click() { string functionReturnValue = "";
+		private string __main_mnumapschart_click() {
 			try {
 				__main_mnumapschart.Checked = true;
 				__main_mnumapsphoto.Checked = false;
@@ -263,13 +263,13 @@ namespace Telnorel {
 				
 				__main_frmmoon.drawImage(__main_frmmoon.graphics, this.Other.GetBitmapFromString(__main_ilicons[(int) ParseNumber(GetMapCell(0))]), 0, 0);
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnumapschart_click");
 				return "";
 			}
 		}
-		private string __main_mnuphases_click() { string functionReturnValue = "";
+		private string __main_mnuphases_click() {
 			try {
 				
 				__main_buttphnodata.MyBitmap = this.Other.GetBitmapFromString(__main_ilicons[2]);
@@ -278,7 +278,7 @@ namespace Telnorel {
 				
 				__main_frmmoonphases.show();
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnuphases_click");
 				return "";
@@ -294,14 +294,14 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_mnugmephem_click() { string functionReturnValue = "";
+		private string __main_mnugmephem_click() {
 			try {
 				__main_frmmoonephem.show();
 				__main_mnugeocenephem.Enabled = false;
 				
 				__main_moonephem(DateTime.Now.Ticks.ToString(cul), "0");
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnugmephem_click");
 				return "";
@@ -317,7 +317,7 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_saveinifile() { string functionReturnValue = "";
+		private string __main_saveinifile() {
 			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
@@ -350,13 +350,13 @@ namespace Telnorel {
 				htStreams.Remove("_main_c1");
 				GC.Collect();}
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_saveinifile");
 				return "";
 			}
 		}
-		private string __main_azimuth(string var__main_r, string var__main_d) { string functionReturnValue = "";
+		private string __main_azimuth(string var__main_r, string var__main_d) {
 			string var__main_x = "";
 			string var__main_y = "";
 			string var__main_ht = "";
@@ -367,13 +367,13 @@ namespace Telnorel {
 				var__main_az = __main_atnq(var__main_x, var__main_y);
 				var__main_ho = Math.Atan(ParseNumber(var__main_ht) / Math.Sqrt(ParseNumber(var__main_x) * ParseNumber(var__main_x) + ParseNumber(var__main_y) * ParseNumber(var__main_y))).ToString(cul);
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_azimuth");
 				return "";
 			}
 		}
-		private string __main_loadmoonphaseimages() { string functionReturnValue = "";
+		private string __main_loadmoonphaseimages() {
 			string var__main_i = "";
 			double var__main_k = 0;
 			double var__main_to ;
@@ -423,7 +423,7 @@ namespace Telnorel {
 				htStreams.Remove("_main_p1");
 				GC.Collect();}
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				if (htStreams.Contains("_main_p1"))
 				{((IStream) htStreams["_main_p1"]).Close();
@@ -432,7 +432,7 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_mnutopocenephem_click() { string functionReturnValue = "";
+		private string __main_mnutopocenephem_click() {
 			try {
 				var__main_topo = "1";
 				
@@ -440,13 +440,13 @@ namespace Telnorel {
 				__main_mnugeocenephem.Enabled = true;
 				__main_mnutopocenephem.Enabled = false;
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnutopocenephem_click");
 				return "";
 			}
 		}
-		private string __main_buttphaseicon_click() { string functionReturnValue = "";
+		private string __main_buttphaseicon_click() {
 			try {
 				var__main_phicon = (!(var__main_phicon.ToLower(cul) == "true") ).ToString(cul).ToLower(cul);
 				
@@ -463,7 +463,7 @@ namespace Telnorel {
 				else
 					__main_buttphaseicon.Text = Math.Round(ParseNumber(var__main_kf) * 100, 0).ToString(cul) + "%";
 				
-				return functionReturnValue;
+				return "";
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_buttphaseicon_click");
 				return "";

@@ -128,7 +128,7 @@ namespace  Telnorel
                     CEnhancedObject.htShemotAzamim.Add(__main_lv1, "__main_lv1");
                 }
                 __main_lv1.FullRowSelect = true;
-                __main_lv1.SetRowColor(Color.Black, Color.FromArgb(Color.FromArgb(64, 64, 64).ToArgb()));
+                __main_lv1.SetRowColor(Color.Black, Color.FromArgb(64, 64, 64));
                 __main_lv1.FontColor = Color.White;
                 htControls.Remove("__main_lv2");
                 __main_lv2 = new ListView.Listview((Control)CEnhancedObject.GetControlStringOrRef("main", "frmMoonCalendar"), -4, 130, 245, 140);
@@ -137,7 +137,7 @@ namespace  Telnorel
                     CEnhancedObject.htShemotAzamim.Add(__main_lv2, "__main_lv2");
                 }
                 __main_lv2.SelectionChanged += new EventHandler(CEnhancedObject.MetapelEruim);
-                __main_lv2.SetRowColor(Color.Black, Color.FromArgb(Color.FromArgb(64, 64, 64).ToArgb()));
+                __main_lv2.SetRowColor(Color.Black, Color.FromArgb(64, 64, 64));
                 __main_lv2.FontColor = Color.White;
                 __main_lv2.AddColumn("Day", 68, 0, false);
                 if (cPPC == "true") {
