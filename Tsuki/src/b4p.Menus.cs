@@ -121,7 +121,7 @@ namespace Telnorel {
 				return "";
 			}
 		}
-		private string __main_mnuregister_click() {
+		private string __main_mnuregister_click() { string functionReturnValue = "";
 			string var__main_ans = "";
 			try {
 				__main_timerreg.Enabled = bool.Parse("False");
@@ -138,14 +138,14 @@ namespace Telnorel {
 					((int)MessageBox.Show("The software is now registered. Thank you!", " Confirmation", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
 					
 					__main_mnuregister.Enabled = bool.Parse("False");
-					return "";
+					return functionReturnValue;
 				} else if (var__main_ans != "") {
 					((int)MessageBox.Show("Wrong registration key!", " Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
 				}
 				
 				__main_timerreg.Enabled = bool.Parse("True");
 				
-				return "";
+				return functionReturnValue;
 			} catch(Exception errExc) {
 				ShowError(errExc, "__main_mnuregister_click");
 				return "";
