@@ -20,11 +20,11 @@ namespace Telnorel {
 					CEnhancedObject.htShemotAzamim.Add((object)__main_reg, (object)"__main_reg");
 				}
 				__main_reg.RootKey(Registry.Registry.rtCurrentUser);
-				htControls.Remove("__main_input");
+				htControls.Remove((object)"__main_input");
 				__main_input = new ControlsExDevice.InputBox();
-				htControls.Add("__main_input", __main_input);
-				if(!CEnhancedObject.htShemotAzamim.Contains(__main_input)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_input, "__main_input");
+				htControls.Add((object)"__main_input", (object)__main_input);
+				if(!CEnhancedObject.htShemotAzamim.Contains((object)__main_input)) {
+					CEnhancedObject.htShemotAzamim.Add((object)__main_input, (object)"__main_input");
 				}
 				__main_registration();
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
